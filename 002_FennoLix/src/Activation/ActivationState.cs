@@ -1,0 +1,10 @@
+namespace FennoLix.Activation
+{
+	/// <summary>
+	/// Result of an activation attempt.
+	/// </summary>
+	public enum ActivationState
+	{
+		Failed, AlreadyActivated, InvalidKey, Successful
+	}
+}

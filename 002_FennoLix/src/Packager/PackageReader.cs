@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Text;
+
+namespace FennoLix.Packager
+{
+	public class PackageReader : IDisposable
+	{
+		public const int Version = 0x100;
+		private Stream _Stream;
+		private int _BlockCount;
+		private int _BlocksRead;
+
+		public int BlockCount
+		{
+			get { return _BlockCount; }
+			set { _BlockCount = value; }
+		}
+
+		public PackageReader(string strPath)
+		{
+			_Stream = new FileStream(strPath, FileMode.Open, FileAccess.Read);
+			_BlocksRead = 0;
+
+			ReadHeader();
+		}
+
+		public PackageReader(Stream oStream)
+		{
+			_Stream = oStream;
+			_BlocksRead = 0;
+
+			ReadHeader();
+		}
+
+		public void ReadHeader()
+		{
+			byte[] aoPackageInfo = new byte[4];
+
+			_Stream.Read(aoPackageInfo, 0, 4);
+
+			int nVersion = BitConverter.ToInt32(aoPackageInfo, 0);
+
+			if (nVersion != Version)
+				throw new InvalidOperationException(LocalizationMM.PackageWriter_InvalidVersion);
+
+			_Stream.Read(aoPackageInfo, 0, 4);
+
+			_BlockCount = BitConverter.ToInt32(aoPackageInfo, 0);
+
+			if (_BlockCount < 0)
+				throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
+		}
+
+		/// <summary>
+		/// Reads a block from the package.
+		/// </summary>
+		public Block ReadBlock()
+		{
+			if (_BlocksRead >= _BlockCount)
+				throw new InvalidOperationException();
+
+			Block oInfo = new Block();
+			byte[] aoPackageInfo = new byte[4];
+
+			_Stream.Read(aoPackageInfo, 0, 4);
+
+			int nCount = BitConverter.ToInt32(aoPackageInfo, 0);
+
+			if (nCount < 0 || nCount > 1000)
+				throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
+
+			byte[] aoCode = new byte[nCount];
+			_Stream.Read(aoCode, 0, nCount);
+
+			oInfo.Code = Encoding.UTF8.GetString(aoCode);
+
+			_Stream.Read(aoPackageInfo, 0, 4);
+
+			int nLength = BitConverter.ToInt32(aoPackageInfo, 0);
+
+			if (nLength < 0 || (_Stream.CanSeek && nLength > _Stream.Length - _Stream.Position))
+				throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
+
+			oInfo.Length = nLength;
+			oInfo.Content = new byte[nLength];
+			_Stream.Read(oInfo.Content, 0, oInfo.Length);
+
+			oInfo.Signature = new byte[20];
+			_Stream.Read(oInfo.Signature, 0, 20);
+
+			if (!oInfo.IsSignatureCorrect())
+				throw new InvalidDataException(LocalizationMM.PackageWriter_InvalidSignature);
+
+			_BlocksRead++;
+
+			return oInfo;
+		}
+
+		public bool HasNextBlock
+		{
+			get { return _BlockCount > _BlocksRead; }
+		}
+
+		public void Dispose()
+		{
+			if (_Stream != null)
+				_Stream.Dispose();
+		}
+	}
+}
