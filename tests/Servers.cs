@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// Starts the servers the tests talk to, once for the whole run: the maker's server stand-in
+	/// (port 80), a real FTP server (pyftpdlib, port 21) and a real SMTP server (aiosmtpd, port 25),
+	/// each on 127.0.0.1 with folders under a temporary directory.
+	/// </summary>
+	public static class Servers
+	{
+		public const string FtpUser = "web1";
+		public const string FtpPassword = "ftp-secret";
+
+		public static readonly string Root = Path.Combine(Path.GetTempPath(), "wbt-tests-" + Process.GetCurrentProcess().Id);
+		public static readonly string Account = Path.Combine(Root, "account");
+		public static readonly string UpdateFiles = Path.Combine(Root, "update-files");
+		public static readonly string Reports = Path.Combine(Root, "reports");
+		public static readonly string Mails = Path.Combine(Root, "mails");
+		public static readonly string Stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Servers).Assembly.Location), "..", "stubs"));
+
+		private static readonly List<Process> _Processes = new List<Process>();
+		private static bool _Started;
+
+		public static void Start()
+		{
+			lock (_Processes)
+			{
+				if (_Started)
+					return;
+				_Started = true;
+
+				foreach (string strDir in new[] { Account, UpdateFiles, Reports })
+					Directory.CreateDirectory(strDir);
+
+				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + UpdateFiles + " --reports " + Reports);
+				Run(21, "-m pyftpdlib -i 127.0.0.1 -p 21 -w -u " + FtpUser + " -P " + FtpPassword + " -d " + Account);
+				Run(25, "-m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + Mails);
+
+				AppDomain.CurrentDomain.ProcessExit += delegate
+				{
+					foreach (Process oProcess in _Processes)
+						try { oProcess.Kill(); } catch (InvalidOperationException) { }
+				};
+			}
+		}
+
+		private static void Run(int nPort, string strArguments)
+		{
+			ProcessStartInfo oInfo = new ProcessStartInfo("/usr/bin/python3", strArguments);
+			oInfo.UseShellExecute = false;
+			oInfo.RedirectStandardError = true;
+			oInfo.RedirectStandardOutput = true;
+			Process oProcess = Process.Start(oInfo);
+			oProcess.BeginErrorReadLine();
+			oProcess.BeginOutputReadLine();
+			_Processes.Add(oProcess);
+
+			for (int nTry = 0; nTry < 100; nTry++)
+			{
+				try
+				{
+					using (new TcpClient("127.0.0.1", nPort))
+						return;
+				}
+				catch (SocketException)
+				{
+					Thread.Sleep(100);
+				}
+			}
+			throw new InvalidOperationException("server on port " + nPort + " did not start: " + strArguments);
+		}
+	}
+}
