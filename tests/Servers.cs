@@ -45,12 +45,15 @@ namespace Tests
 				Run(21, "-m pyftpdlib -i 127.0.0.1 -p 21 -w -u " + FtpUser + " -P " + FtpPassword + " -d " + Account);
 				Run(25, "-m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + Mails);
 
-				AppDomain.CurrentDomain.ProcessExit += delegate
-				{
-					foreach (Process oProcess in _Processes)
-						try { oProcess.Kill(); } catch (InvalidOperationException) { }
-				};
+				AppDomain.CurrentDomain.DomainUnload += delegate { Stop(); };
+				AppDomain.CurrentDomain.ProcessExit += delegate { Stop(); };
 			}
+		}
+
+		private static void Stop()
+		{
+			foreach (Process oProcess in _Processes)
+				try { oProcess.Kill(); } catch (InvalidOperationException) { }
 		}
 
 		private static void Run(int nPort, string strArguments)

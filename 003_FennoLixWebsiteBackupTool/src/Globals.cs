@@ -2,6 +2,7 @@ namespace FennoLix.WebsiteBackupTool
 {
     public enum LicenceType
     {
+        Free,
         Registered,
         Premium
     }

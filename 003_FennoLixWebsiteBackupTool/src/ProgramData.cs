@@ -3,7 +3,6 @@ using System.Text;
 using System.Xml;
 using System.IO;
 using FennoLix.WebsiteBackupTool.EMail;
-using FennoLix.IO;
 using FennoLix.Streams;
 using System.Windows.Forms;
 using System.Security.Cryptography;

@@ -1,20 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using MSHTML;
+using mshtml;
 using FennoLix;
 
 namespace FennoLix.WebsiteBackupTool.Actions
 {
-   public class RestoreProgressChangeEventArgs : EventArgs
-   {
-      public RestoreProgressInformation ProgressInformation;
-      public RestoreProgressChangeEventArgs(RestoreProgressInformation eInformation)
-      {
-         ProgressInformation = eInformation;
-      }
-   }
-
    public class UploadProgressArgs : EventArgs
    {
       public string Filename;
