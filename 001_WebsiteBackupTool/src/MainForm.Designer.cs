@@ -351,7 +351,7 @@ namespace WebsiteBackupTool
             // 
             // toolStripImport
             // 
-            this.toolStripImport.Image = global::FennoLix.WebsiteBackupTool.Localization.Toolbar_Import;
+            this.toolStripImport.Image = global::WebsiteBackupTool.Localization.Toolbar_Import;
             this.toolStripImport.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripImport.Margin = new System.Windows.Forms.Padding(5, 5, 5, 2);
             this.toolStripImport.Name = "toolStripImport";
@@ -362,7 +362,7 @@ namespace WebsiteBackupTool
             // 
             // toolStripExport
             // 
-            this.toolStripExport.Image = global::FennoLix.WebsiteBackupTool.Localization.Toolbar_Export;
+            this.toolStripExport.Image = global::WebsiteBackupTool.Localization.Toolbar_Export;
             this.toolStripExport.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripExport.Margin = new System.Windows.Forms.Padding(5, 5, 5, 2);
             this.toolStripExport.Name = "toolStripExport";
@@ -373,7 +373,7 @@ namespace WebsiteBackupTool
             // toolStripPerMail
             // 
             this.toolStripPerMail.Enabled = false;
-            this.toolStripPerMail.Image = global::FennoLix.WebsiteBackupTool.Localization.Toolbar_SendMail;
+            this.toolStripPerMail.Image = global::WebsiteBackupTool.Localization.Toolbar_SendMail;
             this.toolStripPerMail.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripPerMail.Margin = new System.Windows.Forms.Padding(5, 5, 5, 2);
             this.toolStripPerMail.Name = "toolStripPerMail";
@@ -388,7 +388,7 @@ namespace WebsiteBackupTool
             // 
             // toolStripUpdate
             // 
-            this.toolStripUpdate.Image = global::FennoLix.WebsiteBackupTool.Localization.Toolbar_Update;
+            this.toolStripUpdate.Image = global::WebsiteBackupTool.Localization.Toolbar_Update;
             this.toolStripUpdate.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripUpdate.Margin = new System.Windows.Forms.Padding(5, 5, 5, 2);
             this.toolStripUpdate.Name = "toolStripUpdate";

@@ -77,7 +77,7 @@ namespace WebsiteBackupTool
             toolStripNewProfile.Text = Localization.Tool_NewProfile;
             toolStripDelete.Text = Localization.Tool_Delete;
 
-            überBraberaToolStripMenuItem.Text = Localization.Menu_Ueber_Brabera;
+            überBraberaToolStripMenuItem.Text = Localization.Menu_Ueber_Backixx;
             überToolStripMenuItem1.Text = Localization.Menu_Ueber;
 
             toolStripSearch.Text = Localization.Tool_Search;

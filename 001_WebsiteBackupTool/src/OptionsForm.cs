@@ -571,13 +571,13 @@ namespace WebsiteBackupTool
 
             // Both radio buttons are set explicitly; for an e-mail type that is neither value,
             // both end up unchecked and the credential fields are disabled.
-            this.radioSMTP.Checked = this._Data.EMailType == EMailType.SMTP;
-            this.radioClient.Checked = this._Data.EMailType == EMailType.DefaultClient;
+            this.radioSMTP.Checked = this._Data.EMailType == EMailType.Smtp;
+            this.radioClient.Checked = this._Data.EMailType == EMailType.Client;
 
             // Setting Checked may already have raised CheckedChanged, but this call fixes the
             // enabled state even when no change event fires, because the designer already checks
             // the client option.
-            EnableEMailCredientials(this._Data.EMailType == EMailType.SMTP);
+            EnableEMailCredientials(this._Data.EMailType == EMailType.Smtp);
         }
 
         private void btnAccept_Click(object sender, EventArgs e)
@@ -597,12 +597,12 @@ namespace WebsiteBackupTool
 
             if (this.radioClient.Checked)
             {
-                this._Data.EMailType = EMailType.DefaultClient;
+                this._Data.EMailType = EMailType.Client;
             }
 
             if (this.radioSMTP.Checked)
             {
-                this._Data.EMailType = EMailType.SMTP;
+                this._Data.EMailType = EMailType.Smtp;
             }
 
             // SMTP fields are stored even when the default client is chosen, so switching back
