@@ -620,16 +620,17 @@ namespace WebsiteBackupTool
 
         /// <summary>
         /// Both handlers fire when the selection moves, once for the button losing and once for the
-        /// one gaining the check; the last one to fire decides the final state.
+        /// one gaining the check, in an order that differs between runtimes; both follow the SMTP
+        /// button's state.
         /// </summary>
         private void radioClient_CheckedChanged(object sender, EventArgs e)
         {
-            EnableEMailCredientials(false);
+            EnableEMailCredientials(this.radioSMTP.Checked);
         }
 
         private void radioSMTP_CheckedChanged(object sender, EventArgs e)
         {
-            EnableEMailCredientials(true);
+            EnableEMailCredientials(this.radioSMTP.Checked);
         }
 
         #endregion Allgemeine Ereignismethoden
