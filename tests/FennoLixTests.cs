@@ -155,9 +155,9 @@ namespace Tests
 					});
 			});
 
-			string[] astrReports = Directory.GetFiles(Servers.Reports);
+			string[] astrReports = Directory.GetFiles(Servers.Reports).OrderBy(f => f).ToArray();
 			Assert.Equal(nBefore + 1, astrReports.Length);
-			string strReport = File.ReadAllText(astrReports[astrReports.Length - 1]);
+			string strReport = File.ReadAllText(astrReports.Last());
 			Assert.Contains("Es hakt beim Backup", strReport);
 			Assert.Contains("serial: LIC-42", strReport);
 			Assert.Contains("Testfehler", strReport);

@@ -19,6 +19,7 @@ namespace Tests
 	{
 		public const string FtpUser = "web1";
 		public const string FtpPassword = "ftp-secret";
+		public const string PanelPassword = "geheim";
 
 		public static readonly string Root = Path.Combine(Path.GetTempPath(), "wbt-tests-" + Process.GetCurrentProcess().Id);
 		public static readonly string Account = Path.Combine(Root, "account");
@@ -38,11 +39,12 @@ namespace Tests
 					return;
 				_Started = true;
 
-				foreach (string strDir in new[] { Account, UpdateFiles, Reports })
+				foreach (string strDir in new[] { Account, Path.Combine(Account, "backup"), Path.Combine(Account, "restore"), UpdateFiles, Reports })
 					Directory.CreateDirectory(strDir);
 
 				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + UpdateFiles + " --reports " + Reports);
 				Run(21, "-m pyftpdlib -i 127.0.0.1 -p 21 -w -u " + FtpUser + " -P " + FtpPassword + " -d " + Account);
+				Run(8081, Path.Combine(Stubs, "confixx_panel.py") + " --port 8081 --user web1 --password " + PanelPassword + " --account " + Account + " --delay 1");
 				Run(25, "-m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + Mails);
 
 				AppDomain.CurrentDomain.DomainUnload += delegate { Stop(); };

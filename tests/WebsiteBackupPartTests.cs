@@ -22,7 +22,7 @@ namespace Tests
 			oFolder.ParentFolder = oData.RootFolder;
 			foreach (string strName in new[] { "Alpha", "Beta" })
 			{
-				Profile oProfile = new Profile { Name = strName, WebUrl = "http://127.0.0.1:8081/", WebUsername = "web1", WebPassword = "geheim", FtpUrl = "127.0.0.1", FtpUsername = Servers.FtpUser, FtpPassword = Servers.FtpPassword };
+				Profile oProfile = new Profile { Name = strName, WebUrl = "http://127.0.0.1:8081/", WebUsername = "web1", WebPassword = "geheim", FtpUrl = "ftp://127.0.0.1", FtpUsername = Servers.FtpUser, FtpPassword = Servers.FtpPassword };
 				oFolder.AddProfile(oProfile);
 				oProfile.ParentFolder = oFolder;
 			}
