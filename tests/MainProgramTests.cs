@@ -70,6 +70,8 @@ namespace Tests
 			try
 			{
 				oUse(oMain);
+				if (oMain.IsDisposed)
+					return;
 				// The panel version lookup of a shown profile reports back to the view; it ends
 				// before the window closes.
 				Label oState = Ui.Find<Label>(Ui.Field<ProfileView>(oMain, "profileView"), "lblConfixxSiteState");
