@@ -91,6 +91,10 @@ namespace FennoLix.SingleInstance
 			catch (ObjectDisposedException)
 			{
 			}
+			catch (InvalidOperationException)
+			{
+				// The listener was stopped when the checker was disposed.
+			}
 		}
 
 		public void Dispose()

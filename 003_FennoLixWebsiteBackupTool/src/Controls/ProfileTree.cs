@@ -553,6 +553,7 @@ namespace FennoLix.WebsiteBackupTool.Controls {
 					// repeats the same file, Abort stops the remaining files but still refreshes
 					// the tree.
 					do {
+						bDoRetry = false;
 						try {
 							using (Stream oStream = new FileStream(strFile, FileMode.Open, FileAccess.Read)) {
 								_Data.ImportFile(this.ParentForm, oDropFolder, oStream);
