@@ -63,12 +63,12 @@ namespace FennoLix.Activation
 		{
 			lblDescription.Text = string.Format(LocalizationMM.Activation_ActivationDescription, _ProductTitle);
 
-			Thread oThread = new Thread(Activate);
+			Thread oThread = new Thread(RequestActivation);
 			oThread.IsBackground = true;
 			oThread.Start();
 		}
 
-		private void Activate()
+		private void RequestActivation()
 		{
 			ActivationState eState = ActivationState.Failed;
 			string strKey = null;
