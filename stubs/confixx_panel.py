@@ -7,12 +7,12 @@ Serves the pages the program's backup and restore actions read, for one account:
   /user/<name>/ver_xp30_frame_left_nav_tree.php   left menu with the backup entry
   /user/<name>/tools_backup.php                    backup form "form1"; state "inaktiv", or "geplant" while pending
   /user/<name>/tools_restore.php                   restore form "form1", same states
-  /version.php                                     "Version 3.3.0 Pro"
+  /version.php                                     "Version 3.3.0 Pro", or the --version given
 A submitted backup writes files.tar.gz, mysql.tar.gz and html.tar.gz of the account folder's
 files/, mysql/ and html/ into its backup/ folder; a submitted restore unpacks the archives found
 in restore/ back into those folders. The account's FTP server serves the same folder.
 
-Usage: python3 stubs/confixx_panel.py --port 8081 --user web1 --password geheim --account DIR [--delay 2]
+Usage: python3 stubs/confixx_panel.py --port 8081 --user web1 --password geheim --account DIR [--delay 2] [--version "3.3.0 Pro"]
 """
 import argparse, http.cookies, os, secrets, shutil, tarfile, threading, time, urllib.parse
 from http.server import ThreadingHTTPServer, BaseHTTPRequestHandler
@@ -91,7 +91,7 @@ class Handler(BaseHTTPRequestHandler):
         user = panel.args.user
         path = urllib.parse.urlparse(self.path).path
         if path == '/version.php':
-            return self.answer(page('Info', '<pre>\nConfixx\nVersion 3.3.0 Pro\n</pre>'))
+            return self.answer(page('Info', '<pre>\nConfixx\nVersion %s\n</pre>' % panel.args.version))
         if path == '/login.php' and fields is not None:
             if fields.get('username') == [user] and fields.get('password') == [panel.args.password]:
                 session = secrets.token_hex(16)
@@ -126,6 +126,7 @@ def main():
     parser.add_argument('--password', required=True)
     parser.add_argument('--account', required=True)
     parser.add_argument('--delay', type=float, default=2)
+    parser.add_argument('--version', default='3.3.0 Pro')
     args = parser.parse_args()
     server = ThreadingHTTPServer(('127.0.0.1', args.port), Handler)
     server.panel = Panel(args)

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using FennoLix.WebsiteBackupTool;
 using FennoLix.WebsiteBackupTool.Actions;
@@ -47,12 +49,35 @@ namespace Tests
 			return oProfile;
 		}
 
+		private static void Restore(ProgramData oData, Profile oProfile, RestorePoint oPoint, Action<Form> oAnswer)
+		{
+			Ui.Run(() => Ui.WithDialogs(delegate
+			{
+				using (RestoreForm oForm = new RestoreForm())
+				{
+					oForm.Profile = oProfile;
+					oForm.ProgramData = oData;
+					oForm.RestorePoint = oPoint;
+					oForm.ShowDialog();
+				}
+				// A timer the ended run left running would tick here.
+				for (int nTick = 0; nTick < 30; nTick++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+			}, oAnswer));
+		}
+
 		[Fact]
 		public void LoginCheckInTheProfileViewAsksThePanelAndTheFtpServer()
 		{
-			MainProgramTests.Configure("Alpha", "Beta");
+			// Beta's panel reports a version the program does not support.
+			ProgramData oData = MainProgramTests.Configure("Alpha", "Beta");
+			oData.RootFolder.Folders[0].Profiles[1].WebUrl = "http://127.0.0.1:8082/";
+			ProgramData.StoreProgramData(oData);
 			string[] astrGood = null;
-			string strWrong = null;
+			string[] astrWrong = null;
 
 			MainProgramTests.RunProgram(new string[0], oMain =>
 			{
@@ -71,12 +96,12 @@ namespace Tests
 				Ui.Find<TextBox>(oView, "txtWebPassword").Text = "falsch";
 				Ui.Find<Button>(oView, "btnAcceptChanges").PerformClick();
 				Ui.Find<Button>(oView, "btnCheckLoginData").PerformClick();
-				MainProgramTests.WaitFor(() => oWeb.Text == "Ungültig");
-				strWrong = oWeb.Text;
+				MainProgramTests.WaitFor(() => oWeb.Text == "Ungültig" && oVersion.Text.Contains("2.0"));
+				astrWrong = new[] { oWeb.Text, oVersion.Text };
 			}, oForm => oForm.Close());
 
 			Assert.Equal("Confixx 3.3.0 Pro Diese Version wird unterstützt.", astrGood[2]);
-			Assert.Equal("Ungültig", strWrong);
+			Assert.Equal(new[] { "Ungültig", "Confixx 2.0 Diese Version wird nicht unterstützt." }, astrWrong);
 		}
 
 		[Fact]
@@ -95,7 +120,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void BackupWithAWrongPanelPasswordReportsTheLogin()
+		public void BackupWithAWrongPasswordReportsTheLoginOrTheArchives()
 		{
 			ProgramData oData = Data();
 			Profile oProfile = oData.RootFolder.Folders[0].Profiles[0];
@@ -105,21 +130,61 @@ namespace Tests
 
 			Assert.Equal("Fehler bei der Sicherung", strCaption);
 			Assert.Empty(new ProfileHandler(oData).GetRestorePoints(oProfile));
+
+			// With a wrong FTP password the panel's backup runs, and the closing message names each archive.
+			oProfile.WebPassword = Servers.PanelPassword;
+			oProfile.FtpPassword = "falsch";
+			string strResult = null;
+			Backup(oData, oProfile, oForm =>
+			{
+				strResult = Ui.Field<FennoLix.WebsiteBackupTool.Actions.Backup>(Application.OpenForms.OfType<BackupForm>().Single(), "_Backup").ResultMessage;
+				oForm.Close();
+			});
+			foreach (string strArchive in new[] { "files.tar.gz", "mysql.tar.gz", "html.tar.gz" })
+				Assert.Contains(strArchive + ": ", strResult);
 		}
 
 		[Fact]
-		public void CancelledBackupEndsTheWindow()
+		public void CancelledBackupAndRestoreEndTheirWindows()
 		{
 			ProgramData oData = Data();
+			List<string> oOthers = new List<string>();
 			Profile oProfile = Backup(oData, oData.RootFolder.Folders[0].Profiles[0], oForm =>
 			{
 				if (oForm is BackupForm)
 					Ui.Find<Button>(oForm, "btnCancel").PerformClick();
 				else
+				{
+					oOthers.Add(oForm.Text);
 					oForm.Close();
+				}
 			});
 
+			// A cancel closes the window without a message, unlike a failed or finished backup.
+			Assert.Empty(oOthers);
 			Assert.Empty(new ProfileHandler(oData).GetRestorePoints(oProfile));
+
+			// A restore cancelled while it waits for the login page is reported once.
+			RestorePoint oPoint = new RestorePoint(new DateTime(2026, 5, 1), "punkt");
+			Directory.CreateDirectory(new ProfileHandler(oData).GetArchiveDirectoryOfRestorePoint(oProfile, oPoint));
+			int nCancelled = 0;
+			Restore(oData, oProfile, null, oForm =>
+			{
+				RestoreForm oWindow = oForm as RestoreForm;
+				if (oWindow == null)
+				{
+					oOthers.Add(oForm.Text);
+					oForm.Close();
+					return;
+				}
+				FennoLix.WebsiteBackupTool.Actions.Restore oRestore = Ui.Field<FennoLix.WebsiteBackupTool.Actions.Restore>(oWindow, "_Restore");
+				oRestore.RestoreCancelled += delegate { nCancelled++; };
+				oRestore.ProgressChanged += (oSource, oArgs) => { if (oArgs.ProgressInformation == RestoreProgressInformation.UploadCompleted) oRestore.DoCancel(); };
+				Ui.Find<Button>(oWindow, "btnStartRestore").PerformClick();
+			});
+
+			Assert.Equal(1, nCancelled);
+			Assert.Equal(new[] { "Abgebrochen" }, oOthers);
 		}
 
 		[Fact]
@@ -165,32 +230,68 @@ namespace Tests
 			File.WriteAllText(Path.Combine(Servers.Account, "html", "html.txt"), "kaputt");
 			File.WriteAllText(Path.Combine(Servers.Account, "files", "neu.txt"), "neu");
 			string strCaption = null;
+			string[] astrSteps = null;
 
-			Ui.Run(() => Ui.WithDialogs(delegate
-			{
-				using (RestoreForm oForm = new RestoreForm())
-				{
-					oForm.Profile = oProfile;
-					oForm.ProgramData = oData;
-					oForm.RestorePoint = oPoint;
-					oForm.ShowDialog();
-				}
-			}, oForm =>
+			Restore(oData, oProfile, oPoint, oForm =>
 			{
 				if (oForm is RestoreForm)
+					return;
+				strCaption = oForm.Text;
+				RestoreForm oWindow = Application.OpenForms.OfType<RestoreForm>().Single();
+				astrSteps = new[] { "lblStepRestore", "lblStepFinished" }.Select(n => Ui.Find<Label>(oWindow, n).Text).ToArray();
+				oForm.Close();
+			});
+
+			Assert.Equal("Wiederherstellung abgeschlossen", strCaption);
+			Assert.Equal(new[] { "Abgeschlossen", "Abgeschlossen" }, astrSteps);
+			Assert.Equal(File.ReadAllBytes(Path.Combine(new ProfileHandler(oData).GetArchiveDirectoryOfRestorePoint(oProfile, oPoint), "html.tar.gz")), File.ReadAllBytes(Path.Combine(Servers.Account, "restore", "html.tar.gz")));
+			Assert.Equal("Inhalt von html", File.ReadAllText(Path.Combine(Servers.Account, "html", "html.txt")));
+			Assert.False(File.Exists(Path.Combine(Servers.Account, "files", "neu.txt")));
+		}
+
+		[Fact]
+		public void RestorePickerOffersTheNewestAndAFailedLoginEndsTheRun()
+		{
+			ProgramData oData = Data();
+			Profile oProfile = oData.RootFolder.Folders[0].Profiles[0];
+			ProfileHandler oHandler = new ProfileHandler(oData);
+			// The listing order of the two folders follows their names, so each gets the newer date once.
+			foreach (int nNewer in new[] { 0, 1 })
+			{
+				RestorePoint[] aoPoints = new[] { 0, 1 }.Select(n => new RestorePoint(new DateTime(2026, 5, n == nNewer ? 20 : 10), "punkt" + n)).ToArray();
+				foreach (RestorePoint oPoint in aoPoints)
 				{
-					if (Ui.Find<Button>(oForm, "btnStartRestore").Enabled)
-						Ui.Find<Button>(oForm, "btnStartRestore").PerformClick();
+					Directory.CreateDirectory(oHandler.GetArchiveDirectoryOfRestorePoint(oProfile, oPoint));
+					oHandler.StoreRestorePoint(oProfile, oPoint);
+				}
+				string strFirst = null;
+				Restore(oData, oProfile, null, oForm => { strFirst = Ui.Find<ComboBox>(oForm, "cboRestorePoint").Text; oForm.Close(); });
+				Assert.Equal(aoPoints[nNewer].Name, strFirst);
+			}
+
+			oProfile.WebPassword = "falsch";
+			string strCaption = null;
+			bool bEnded = false;
+			Restore(oData, oProfile, null, oForm =>
+			{
+				RestoreForm oWindow = oForm as RestoreForm;
+				if (oWindow != null)
+				{
+					Ui.Find<Button>(oWindow, "btnStartRestore").PerformClick();
 					return;
 				}
 				strCaption = oForm.Text;
 				oForm.Close();
-			}));
+				oWindow = Application.OpenForms.OfType<RestoreForm>().Single();
+				FennoLix.WebsiteBackupTool.Actions.Restore oRestore = Ui.Field<FennoLix.WebsiteBackupTool.Actions.Restore>(oWindow, "_Restore");
+				bEnded = !oRestore.IsRunning;
+				// A run left marked as running would refuse to close its window.
+				oRestore.IsRunning = false;
+				oWindow.Close();
+			});
 
-			Assert.Equal("Wiederherstellung abgeschlossen", strCaption);
-			Assert.Equal(File.ReadAllBytes(Path.Combine(new ProfileHandler(oData).GetArchiveDirectoryOfRestorePoint(oProfile, oPoint), "html.tar.gz")), File.ReadAllBytes(Path.Combine(Servers.Account, "restore", "html.tar.gz")));
-			Assert.Equal("Inhalt von html", File.ReadAllText(Path.Combine(Servers.Account, "html", "html.txt")));
-			Assert.False(File.Exists(Path.Combine(Servers.Account, "files", "neu.txt")));
+			Assert.Equal("Anmeldung fehlgeschlagen", strCaption);
+			Assert.True(bEnded);
 		}
 	}
 }

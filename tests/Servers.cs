@@ -45,6 +45,7 @@ namespace Tests
 				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + UpdateFiles + " --reports " + Reports);
 				Run(21, "-m pyftpdlib -i 127.0.0.1 -p 21 -w -u " + FtpUser + " -P " + FtpPassword + " -d " + Account);
 				Run(8081, Path.Combine(Stubs, "confixx_panel.py") + " --port 8081 --user web1 --password " + PanelPassword + " --account " + Account + " --delay 1");
+				Run(8082, Path.Combine(Stubs, "confixx_panel.py") + " --port 8082 --user web1 --password " + PanelPassword + " --account " + Account + " --version 2.0");
 				Run(25, "-m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + Mails);
 
 				AppDomain.CurrentDomain.DomainUnload += delegate { Stop(); };

@@ -113,8 +113,8 @@ namespace FennoLix.WebsiteBackupTool
             }
 
             List<RestorePoint> restoresList = new List<RestorePoint>(restores);
-            //Reverse list
-            restoresList.Reverse();
+            //Newest first
+            restoresList.Sort(new RestorePointComparerCreated());
             //Add restorepoints to the combobox
             foreach (RestorePoint restore in restoresList)
             {
@@ -179,7 +179,7 @@ namespace FennoLix.WebsiteBackupTool
                     lblStepFinished.Text = LocalizationELVAZO.RestoreForm_Started;
                     break;
                 case RestoreProgressInformation.RestoreCompleted:
-                    lblStepRestore.Text = LocalizationELVAZO.RestoreForm_Started;
+                    lblStepFinished.Text = LocalizationELVAZO.RestoreForm_Completed;
                     break;
             }
         }

@@ -351,7 +351,7 @@ namespace FennoLix.WebsiteBackupTool.Actions
         private void HandleInvalidLoginForm()
         {
             // Is the maximum of retry reached?
-            if (this._NumberOfRetriesForLogin > NumberOfRetries)
+            if (this._NumberOfRetriesForLogin >= NumberOfRetries)
             {
                 this.OnErrorOccured(
                     LocalizationELVAZO.Backup_NoInvalidConfixxVersion);
@@ -1102,7 +1102,7 @@ namespace FennoLix.WebsiteBackupTool.Actions
                     // Append the error message
                     this.ResultMessage += string.Format(
                         "{0}: {1}\r\n",
-                        oResponse.StatusDescription,
+                        strFile,
                         exc.Message);
                 }
             }

@@ -10,8 +10,7 @@ namespace FennoLix.WebsiteBackupTool.Actions
     public class ConfixxRestore : Restore
     {
         /// <summary>
-        /// HandleInvalidLoginForm allows retries while the counter is at most this value, so the
-        /// page is loaded up to seven times before giving up.
+        /// HandleInvalidLoginForm reloads the login page at most this many times before giving up.
         /// </summary>
         public const int NumberOfRetries = 5;
 
@@ -43,7 +42,10 @@ namespace FennoLix.WebsiteBackupTool.Actions
 
         private void Cancelled()
         {
-            OnRestoreCancelled();
+            // Reported once: the wait steps' timer stops, and a run that has ended reports nothing.
+            _TimerSecond.Enabled = false;
+            if (IsRunning)
+                OnRestoreCancelled();
         }
 
         /// <summary>
@@ -296,7 +298,7 @@ namespace FennoLix.WebsiteBackupTool.Actions
         private void HandleInvalidLoginForm()
         {
             // Past the retry limit only an error is raised; IsRunning stays set.
-            if (_NumberOfRetriesForLogin > NumberOfRetries)
+            if (_NumberOfRetriesForLogin >= NumberOfRetries)
             {
                 OnErrorOccured(LocalizationELVAZO.Backup_NoInvalidConfixxVersion);
                 return;
@@ -347,18 +349,18 @@ namespace FennoLix.WebsiteBackupTool.Actions
                 return;
             }
 
-            // The handler is attached before the failure check, so on a failed login it stays
-            // attached to the browser.
-            Browser.Navigated += new WebBrowserNavigatedEventHandler(NavigateRestoreFormOpened);
-
-            // Login failure is detected by this German text from the panel's error page.
+            // Login failure is detected by this German text from the panel's error page; it ends
+            // the run.
             if (Browser.DocumentText.IndexOf("Benutzername und Passwort") != -1)
             {
+                IsRunning = false;
                 OnProgressChanged(RestoreProgressInformation.LoginFailed);
                 return;
             }
 
             OnProgressChanged(RestoreProgressInformation.LoginSuccess);
+
+            Browser.Navigated += new WebBrowserNavigatedEventHandler(NavigateRestoreFormOpened);
 
             Browser.Navigate(RestoreToolUrl);
         }

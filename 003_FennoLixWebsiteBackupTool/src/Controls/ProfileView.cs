@@ -652,11 +652,9 @@ namespace FennoLix.WebsiteBackupTool.Controls
                 else
                 {
                     strAddString = LocalizationELVAZO.DetermineVersion_Unsupported;
-                    strAddString = "";
                 }
 
-                // The format gets the detected version and the extra remark. The remark may be
-                // empty.
+                // The format gets the detected version and the extra remark.
                 strState = String.Format(LocalizationELVAZO.DetermineVersion_Text,
                     oProfile.ProfileVersion, strAddString);
                 return true;
