@@ -112,14 +112,24 @@ namespace Tests
 			Configure("Alpha");
 			string[] astrTree = null;
 
+			string strNewDescription = null;
+
 			RunProgram(new string[0], oMain =>
 			{
 				astrTree = NodeTexts(Tree(oMain).Nodes);
+				ProfileTree oTree = Ui.Field<ProfileTree>(oMain, "profileTree");
+				TextBox oDescription = Ui.Find<TextBox>(Ui.Field<ProfileFolderView>(oMain, "profileFolderView"), "txtDescription");
+				oTree.SelectProfileFolder(oMain.Data.RootFolder.Folders[0]);
+				oDescription.Text = "Kundenseiten";
 				Tool(oMain, "toolStripNewFolder").PerformClick();
+				strNewDescription = oDescription.Text;
 			}, oForm => oForm.Close());
 
 			Assert.Equal(new[] { "Kunden", "Kunden/Alpha" }, astrTree);
-			Assert.Contains("Neuer Ordner", ProgramData.LoadProgramData().RootFolder.Folders.Select(f => f.Name));
+			Assert.Equal("", strNewDescription);
+			ProgramData oLoaded = ProgramData.LoadProgramData();
+			Assert.Contains("Neuer Ordner", oLoaded.RootFolder.Folders[0].Folders.Select(f => f.Name));
+			Assert.Equal("Kundenseiten", oLoaded.RootFolder.Folders[0].Description);
 		}
 
 		[Fact]
@@ -132,6 +142,9 @@ namespace Tests
 				oSaved.ExportProfile(oSaved.RootFolder.Folders[0].Profiles[0], oWriter, "");
 			string[] astrSearch = null;
 			string[] astrAfter = null;
+			bool[] abCollapsed = null;
+			Profile oCopy = null;
+			var oCaptions = new System.Collections.Generic.List<string>();
 
 			RunProgram(new string[0], oMain =>
 			{
@@ -144,29 +157,50 @@ namespace Tests
 				Assert.Equal("Neues Profil", oTree.SelectedProfile.Name);
 				Tool(oMain, "toolStripDelete").PerformClick();
 
+				// A folder collapsed before a search is collapsed again after it, left either way.
+				oView.Nodes[0].Collapse();
 				oTree.StartSearch("ALP");
 				astrSearch = NodeTexts(oView.Nodes);
 				Ui.Call(oTree, "searchBarInfo_BackToOverview", oTree, EventArgs.Empty);
+				bool bAfterOverview = !oView.Nodes[0].IsExpanded;
+				oTree.StartSearch("ALP");
+				oTree.StartSearch("");
+				abCollapsed = new[] { bAfterOverview, !oView.Nodes[0].IsExpanded };
 
 				// Ctrl+drag of Beta onto empty space copies it into the root folder; a plain drag of the copy moves it back into Kunden.
 				Profile oBeta = oKunden.Profiles.Single(p => p.Name == "Beta");
+				oBeta.Description = "Shop";
+				oBeta.ProfileType = ProfileType.HostEurope;
 				Ui.Call(oTree, "treeView_DragDrop", oView, Drop(oView, oTree.FindTreeNode(oBeta), null, 8));
-				Profile oCopy = oMain.Data.RootFolder.Profiles.Single();
+				oCopy = oMain.Data.RootFolder.Profiles.Single();
 				Ui.Call(oTree, "treeView_DragDrop", oView, Drop(oView, oTree.FindTreeNode(oCopy), oTree.FindTreeNode(oKunden), 0));
 				Assert.Empty(oMain.Data.RootFolder.Profiles);
 
+				// A profile file dropped on a profile goes into that profile's folder.
 				DataObject oFiles = new DataObject(DataFormats.FileDrop, new[] { strDropped });
-				Ui.Call(oTree, "treeView_DragDrop", oView, new DragEventArgs(oFiles, 0, -5000, -5000, DragDropEffects.Copy, DragDropEffects.Copy));
+				TreeNode oAlphaNode = oTree.FindTreeNode(oKunden.Profiles[0]);
+				oAlphaNode.EnsureVisible();
+				System.Drawing.Point oAlpha = At(oView, oAlphaNode);
+				Ui.Call(oTree, "treeView_DragDrop", oView, new DragEventArgs(oFiles, 0, oAlpha.X, oAlpha.Y, DragDropEffects.Copy, DragDropEffects.Copy));
 				astrAfter = NodeTexts(oView.Nodes);
-			}, Ui.Yes);
+			}, oForm => { oCaptions.Add(oForm.Text); Ui.Yes(oForm); });
 
 			Assert.Equal(new[] { "Kunden", "Kunden/Alpha" }, astrSearch);
-			Assert.Equal(new[] { "Kunden", "Kunden/Alpha", "Kunden/Beta", "Kunden/Beta", "Gamma" }, astrAfter);
+			Assert.Equal(new[] { true, true }, abCollapsed);
+			Assert.Equal(new object[] { "Shop", ProfileType.HostEurope }, new object[] { oCopy.Description, oCopy.ProfileType });
+			Assert.Equal(new[] { "Kunden", "Kunden/Alpha", "Kunden/Beta", "Kunden/Beta", "Kunden/Gamma" }, astrAfter);
+			// An untouched new profile has nothing to store.
+			Assert.DoesNotContain("Änderungen speichern", oCaptions);
+		}
+
+		private static System.Drawing.Point At(TreeView oView, TreeNode oTarget)
+		{
+			return oTarget == null ? new System.Drawing.Point(-5000, -5000) : oView.PointToScreen(new System.Drawing.Point(oTarget.Bounds.X + 2, oTarget.Bounds.Y + 2));
 		}
 
 		private static DragEventArgs Drop(TreeView oView, TreeNode oSource, TreeNode oTarget, int nKeyState)
 		{
-			System.Drawing.Point oPoint = oTarget == null ? new System.Drawing.Point(-5000, -5000) : oView.PointToScreen(new System.Drawing.Point(oTarget.Bounds.X + 2, oTarget.Bounds.Y + 2));
+			System.Drawing.Point oPoint = At(oView, oTarget);
 			DataObject oData = new DataObject();
 			oData.SetData(typeof(TreeNode), oSource);
 			return new DragEventArgs(oData, nKeyState, oPoint.X, oPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.Move);
@@ -219,6 +253,8 @@ namespace Tests
 				Assert.Equal(new[] { "1 KB", "2 KB" }, oList.Items.Cast<ListViewItem>().OrderBy(i => i.SubItems[0].Text).Select(i => i.SubItems[1].Text.Replace(",00", "").Replace(".00", "")));
 
 				Ui.Call(oView, "lstRestorePoints_AfterLabelEdit", oList, new LabelEditEventArgs(0, "Zzz vor dem Update"));
+				// A cancelled edit keeps the name.
+				Ui.Call(oView, "lstRestorePoints_AfterLabelEdit", oList, new LabelEditEventArgs(1));
 				Ui.Call(oView, "lstRestorePoints_ColumnClick", oList, new ColumnClickEventArgs(0));
 				astrNames = oList.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 
@@ -228,6 +264,7 @@ namespace Tests
 				Ui.Find<Button>(oView, "btnDelete").PerformClick();
 			}, Ui.Yes);
 
+			Assert.StartsWith("Sicherung vom", astrNames[0]);
 			Assert.Equal("Zzz vor dem Update", astrNames[1]);
 			RestorePoint[] aoLeft = oHandler.GetRestorePoints(oProfile);
 			Assert.Equal("Zzz vor dem Update", aoLeft.Single().Name);

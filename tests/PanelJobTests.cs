@@ -78,6 +78,7 @@ namespace Tests
 			ProgramData.StoreProgramData(oData);
 			string[] astrGood = null;
 			string[] astrWrong = null;
+			string strShownMeanwhile = null;
 
 			MainProgramTests.RunProgram(new string[0], oMain =>
 			{
@@ -92,16 +93,23 @@ namespace Tests
 				MainProgramTests.WaitFor(() => oWeb.Text == "OK" && oFtp.Text == "OK" && oVersion.Text.Contains("3.3.0"));
 				astrGood = new[] { oWeb.Text, oFtp.Text, oVersion.Text };
 
-				oTree.SelectProfile(oMain.Data.RootFolder.Folders[0].Profiles[1]);
+				Profile oBeta = oMain.Data.RootFolder.Folders[0].Profiles[1];
+				oTree.SelectProfile(oBeta);
 				Ui.Find<TextBox>(oView, "txtWebPassword").Text = "falsch";
 				Ui.Find<Button>(oView, "btnAcceptChanges").PerformClick();
 				Ui.Find<Button>(oView, "btnCheckLoginData").PerformClick();
+				// The result belongs to the checked profile, also while another one is shown.
+				oTree.SelectProfile(oMain.Data.RootFolder.Folders[0].Profiles[0]);
+				MainProgramTests.WaitFor(() => oBeta.ConfixxValid == ValidationState.Invalid);
+				strShownMeanwhile = oWeb.Text;
+				oTree.SelectProfile(oBeta);
 				MainProgramTests.WaitFor(() => oWeb.Text == "Ungültig" && oVersion.Text.Contains("2.0"));
 				astrWrong = new[] { oWeb.Text, oVersion.Text };
 			}, oForm => oForm.Close());
 
 			Assert.Equal("Confixx 3.3.0 Pro Diese Version wird unterstützt.", astrGood[2]);
 			Assert.Equal(new[] { "Ungültig", "Confixx 2.0 Diese Version wird nicht unterstützt." }, astrWrong);
+			Assert.Equal("OK", strShownMeanwhile);
 		}
 
 		[Fact]

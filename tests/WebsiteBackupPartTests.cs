@@ -187,8 +187,8 @@ namespace Tests
 			Assert.True(oData.HasTooMuchProfiles);
 			Assert.False(oData.AnotherProfileAllowed);
 			string strCaption = null;
-			Ui.Run(() => Ui.WithDialogs(() => Assert.False(oData.CheckLicenceAndProfiles(null)), oForm => { strCaption = oForm.Text; oForm.Close(); }));
-			Assert.Equal("Zu viele Profile", strCaption);
+			Ui.Run(() => Ui.WithDialogs(() => Assert.False(oData.CheckLicenceAndProfiles(null)), oForm => { strCaption = oForm.Text + ": " + Ui.Field<string>(oForm, "msgbox_text"); oForm.Close(); }));
+			Assert.Equal("Zu viele Profile: Sie haben 2 Profile angelegt. Mit Ihrer Lizenz ist nur ein Profil erlaubt.", strCaption);
 
 			oData.RootFolder.Folders[0].Profiles.RemoveAt(1);
 			Assert.False(oData.HasTooMuchProfiles);

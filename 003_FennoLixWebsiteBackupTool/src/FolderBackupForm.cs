@@ -269,7 +269,7 @@ namespace FennoLix.WebsiteBackupTool
 		{
 			if (this.WindowState == FormWindowState.Minimized)
 			{
-				this.ShowInTaskbar = true;
+				this.ShowInTaskbar = false;
 				this.notifyIcon.Visible = true;
 			}
 			else

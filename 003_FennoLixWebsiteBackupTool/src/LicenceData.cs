@@ -29,7 +29,7 @@ namespace FennoLix.WebsiteBackupTool
 		public string LicenceNumber;
 		public DateTime LicencedUntil = DateTime.MinValue;
 		public string ActivationKey;
-		public int AllowedProfiles;
+		public int AllowedProfiles = 1;
 
 		#region Methoden
 

@@ -383,6 +383,8 @@ namespace FennoLix.WebsiteBackupTool
 				FtpUrl = FtpUrl,
 				FtpUsername = FtpUsername,
 				FtpPassword = FtpPassword,
+				Description = Description,
+				ProfileType = ProfileType,
 				ParentFolder = null
 			};
 		}

@@ -78,6 +78,7 @@ namespace FennoLix.WebsiteBackupTool.Controls
 		{
 			if ((_Folder != null)) {
 				_Folder.Name = txtTitle.Text;
+				_Folder.Description = txtDescription.Text;
 			}
 		}
 
@@ -85,8 +86,10 @@ namespace FennoLix.WebsiteBackupTool.Controls
 		{
 			if ((_Folder != null)) {
 				txtTitle.Text = _Folder.Name;
+				txtDescription.Text = _Folder.Description;
 			} else {
 				txtTitle.Text = string.Empty;
+				txtDescription.Text = string.Empty;
 			}
 		}
 

@@ -533,12 +533,15 @@ namespace FennoLix.WebsiteBackupTool.Controls {
 			Point oPoint = treeView.PointToClient(new Point(e.X, e.Y));
 			TreeNode oDestinationNode = treeView.GetNodeAt(oPoint);
 			ProfileFolder oDropFolder;
-			// A drop on empty space goes into the root folder. A drop on a profile node leaves
-			// oDropFolder null, because the cast to ProfileFolder fails.
+			// A drop on empty space goes into the root folder, a drop on a profile node into that
+			// profile's folder.
 			if (oDestinationNode == null) {
 				oDropFolder = _Data.RootFolder;
 			} else {
 				oDropFolder = oDestinationNode.Tag as ProfileFolder;
+				if (oDropFolder == null) {
+					oDropFolder = ((Profile)oDestinationNode.Tag).ParentFolder;
+				}
 			}
 
 			if (e.Data.GetDataPresent(typeof(TreeNode))) {
@@ -674,6 +677,8 @@ namespace FennoLix.WebsiteBackupTool.Controls {
 			// The stored text is lower case while the incoming text is compared before lowering,
 			// so a differently cased but equal search still rebuilds the tree once.
 			if (_SearchText != strSearch) {
+				// Cleared while the old text still tells whether the expansion state is the user's.
+				ClearTreeContent();
 				_SearchText = strSearch.ToLower();
 				RefreshTreeContent();
 			}
@@ -684,6 +689,7 @@ namespace FennoLix.WebsiteBackupTool.Controls {
 		#endregion
 
 		private void searchBarInfo_BackToOverview(object sender, EventArgs e) {
+			ClearTreeContent();
 			_SearchText = string.Empty;
 			RefreshTreeContent();
 			if (ClearSearchText != null) {

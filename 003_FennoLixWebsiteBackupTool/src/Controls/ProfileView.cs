@@ -262,7 +262,7 @@ namespace FennoLix.WebsiteBackupTool.Controls
                 if (txtFTPAddress.Text != _Profile.FtpUrl) return true;
                 if (txtFTPUsername.Text != _Profile.FtpUsername) return true;
                 if (txtFTPPassword.Text != _Profile.FtpPassword) return true;
-                if (txtDescription.Text != _Profile.Description) return true;
+                if (txtDescription.Text != (_Profile.Description ?? string.Empty)) return true;
                 if (SelectedProfileType != _Profile.ProfileType) return true;
                 
                 return false;
@@ -544,20 +544,18 @@ namespace FennoLix.WebsiteBackupTool.Controls
         }
 
         /// <summary>
-        /// Marks the web login of the current profile as invalid and re-enables the check button on
+        /// Marks the web login of the checked profile as invalid and re-enables the check button on
         /// the UI thread.
         /// </summary>
         private void CheckForValidLoginErrorOccured(Backup oSource, BackupErrorOccuredEventArgs oArgs)
         {
-            if (_Profile != null)
-            {
-                _Profile.ConfixxValid = ValidationState.Invalid;
-            }
+            oSource.Profile.ConfixxValid = ValidationState.Invalid;
 
-            // Enable controls again
+            // Enable controls again; the label shows the state only while the checked profile is shown.
             ThreadStart oInvoker = delegate
             {
-                lblWebLoginInfoState.Text = LocalizationELVAZO.ProfileView_State_Invalid;
+                if (_Profile == oSource.Profile)
+                    lblWebLoginInfoState.Text = LocalizationELVAZO.ProfileView_State_Invalid;
 
                 btnCheckLoginData.Enabled = true;
             };
@@ -569,20 +567,19 @@ namespace FennoLix.WebsiteBackupTool.Controls
         }
 
         /// <summary>
-        /// Marks the web login of the current profile as valid and re-enables the check button on
+        /// Marks the web login of the checked profile as valid and re-enables the check button on
         /// the UI thread.
         /// </summary>
         private void CheckForValidLoginCompleted(object sender, EventArgs e)
         {
-            if (_Profile != null)
-            {
-                _Profile.ConfixxValid = ValidationState.Valid;
-            }
+            Profile oProfile = ((Backup)sender).Profile;
+            oProfile.ConfixxValid = ValidationState.Valid;
 
-            // Enable controls again
+            // Enable controls again; the label shows the state only while the checked profile is shown.
             ThreadStart oInvoker = delegate
             {
-                lblWebLoginInfoState.Text = LocalizationELVAZO.ProfileView_State_OK;
+                if (_Profile == oProfile)
+                    lblWebLoginInfoState.Text = LocalizationELVAZO.ProfileView_State_OK;
 
                 btnCheckLoginData.Enabled = true;
             };
@@ -789,6 +786,9 @@ namespace FennoLix.WebsiteBackupTool.Controls
             // e.Item is the index of the item in the list view. Its Tag holds the matching restore
             // point.
             RestorePoint oRestorePoint = lstRestorePoints.Items[e.Item].Tag as RestorePoint;
+            // A cancelled edit has no label and keeps the name.
+            if (e.Label == null)
+                return;
             oRestorePoint.Name = e.Label;
 
             ProfileHandler oHandler = new ProfileHandler(this.ProgramData);
