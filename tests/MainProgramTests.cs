@@ -341,6 +341,7 @@ namespace Tests
 			Assert.Equal("E-Mail gesendet", strCaption);
 			string strMail = NewMails(nMails).Single();
 			Assert.Contains("Subject: Test-E-Mail", strMail);
+			Assert.Contains("Dies ist eine Test-E-Mail des Website Backup Tools.", strMail);
 			ProgramData oLoaded = ProgramData.LoadProgramData();
 			Assert.Equal("/tmp/neues-archiv", oLoaded.ArchiveDirectory);
 			Assert.Equal("es", oLoaded.Language);
@@ -394,9 +395,10 @@ namespace Tests
 			Assert.Contains("To: kunde@example.org", astrMails[0]);
 			Assert.Contains("(Kopie)", astrMails[1]);
 			Assert.Contains("To: kopie@example.org", astrMails[1]);
-			Match oAttachment = Regex.Match(astrMails[0], "Alpha\\.ixx.*?\r?\n\r?\n([A-Za-z0-9+/=\r\n]+)", RegexOptions.Singleline);
-			string strAttachment = Encoding.UTF8.GetString(Convert.FromBase64String(oAttachment.Groups[1].Value.Trim()));
-			Assert.Contains("EncryptedProfile", strAttachment);
+			// The copy carries the same profile file.
+			string[] astrAttachments = astrMails.Select(m => Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Match(m, "Alpha\\.ixx.*?\r?\n\r?\n([A-Za-z0-9+/=\r\n]+)", RegexOptions.Singleline).Groups[1].Value.Trim()))).ToArray();
+			Assert.Contains("EncryptedProfile", astrAttachments[0]);
+			Assert.Equal(astrAttachments[0], astrAttachments[1]);
 		}
 
 		[Fact]

@@ -680,7 +680,7 @@ namespace WebsiteBackupTool
             // The test mail goes from the sender address to itself, so a success only shows that
             // the server accepted it, not that the address list or the blind copy field works,
             // since the blind copy is never added here.
-            this._MailMessage = new MailMessage(strToMail, this.txtEMailSender.Text, Localization.OptionForm_EMail_TestSubject, Localization.OptionForm_EMail_TestSubject);
+            this._MailMessage = new MailMessage(strToMail, this.txtEMailSender.Text, Localization.OptionForm_EMail_TestSubject, Localization.OptionForm_EMail_TestMessage);
 
             // Accept and test are disabled while the worker runs, so the shared message cannot be
             // replaced mid-send and the dialog cannot close under the worker; both the success and

@@ -1,7 +1,9 @@
 // Stand-in for the Windows mail client reached through MAPI (Win32Mapi.Mapi), which is not here.
 // Each sent message is written to the outbox folder named by the environment variable
 // MAPI_OUTBOX (default: <temp>/mapi-outbox): one folder per message holding message.txt
-// (subject and body) and a copy of each attached file.
+// (subject and body) and a copy of each attached file. As a mail client does, it sends only when
+// the compose dialog is asked for (the user enters the recipient there); without the dialog and
+// with no recipient nothing is sent and Send returns false.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,7 +37,7 @@ namespace Win32Mapi
 
 		public bool Send(string strSubject, string strText, bool bShowDialog)
 		{
-			if (!_LoggedOn)
+			if (!_LoggedOn || !bShowDialog)
 				return false;
 
 			string strMessage = Path.Combine(OutboxFolder, DateTime.Now.ToString("yyyyMMdd-HHmmss-") + Guid.NewGuid().ToString("N"));

@@ -32,9 +32,9 @@ namespace FennoLix.WebsiteBackupTool.EMail
                     Mapi oMapi = new Mapi();
                     oMapi.Logon(IntPtr.Zero);
                     oMapi.Attach(strFilename);
-                    // The last argument of Send is passed as false for both the single profile and
-                    // the folder.
-                    oMapi.Send(String.Format(LocalizationELVAZO.EMailHandler_DefaultSubject, oProfile.Name), GetMailContent(oProfile), false);
+                    // The last argument asks for the mail client's compose dialog, where the user
+                    // enters the recipient.
+                    oMapi.Send(String.Format(LocalizationELVAZO.EMailHandler_DefaultSubject, oProfile.Name), GetMailContent(oProfile), true);
                     oMapi.Logoff();
                 }));
             }
@@ -61,7 +61,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
                     Mapi oMapi = new Mapi();
                     oMapi.Logon(IntPtr.Zero);
                     oMapi.Attach(strFilename);
-                    oMapi.Send(String.Format(LocalizationELVAZO.EMailHandler_DefaultSubject, oProfileFolder.Name), GetMailContent(oProfileFolder), false);
+                    oMapi.Send(String.Format(LocalizationELVAZO.EMailHandler_DefaultSubject, oProfileFolder.Name), GetMailContent(oProfileFolder), true);
                     oMapi.Logoff();
                 }));
             }

@@ -90,6 +90,8 @@ namespace FennoLix.WebsiteBackupTool.EMail
                                     oMessage.Subject += LocalizationELVAZO.SmtpEMailHandler_BlindCopySubject;
                                     oMessage.To.Clear();
                                     oMessage.To.Add(ProgramData.SmtpBlindCopy);
+                                    // The first send read the attachment's stream to its end.
+                                    oStream.Position = 0;
                                     oClient.Send(oMessage);
                                 }
                             };
