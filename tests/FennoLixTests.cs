@@ -97,6 +97,7 @@ namespace Tests
 			Assert.Equal(4, oStream.Read(aoRead, 0, 10));
 			Assert.Equal(new byte[] { 2, 3, 4, 5 }, aoRead.Take(4).ToArray());
 			Assert.False(oStream.CanRead);
+			Assert.Equal(1, oStream.Seek(-4, SeekOrigin.End));
 			Assert.Throws<ArgumentException>(() => oStream.Position = 6);
 		}
 
@@ -111,7 +112,7 @@ namespace Tests
 			File.WriteAllText(Path.Combine(Servers.UpdateFiles, "check.xml"), string.Format(strXml, strFile, 5));
 			Assert.False(new CheckForUpdates(strUrl).IsUpdatePossible());
 
-			File.WriteAllText(Path.Combine(Servers.UpdateFiles, "check.xml"), string.Format(strXml, strFile, 6));
+			File.WriteAllText(Path.Combine(Servers.UpdateFiles, "check.xml"), string.Format(strXml, strFile, 3000000000L));
 			Assert.True(new CheckForUpdates(strUrl).IsUpdatePossible());
 
 			File.WriteAllText(Path.Combine(Servers.UpdateFiles, "check.xml"), string.Format(strXml, strFile + ".missing", 5));

@@ -434,6 +434,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AboutBoxShowsAnUnlicensedCopyAndOpensTheLicenceForm()
+		{
+			Configure("Alpha");
+			string strLicence = null;
+			Form oOpened = null;
+
+			RunProgram(new string[0], oMain =>
+			{
+				Ui.Field<ToolStripMenuItem>(oMain, "überBraberaToolStripMenuItem").PerformClick();
+			}, oForm =>
+			{
+				if (oForm is AboutBox)
+				{
+					strLicence = Ui.Find<Label>(oForm, "lblLicence").Text;
+					Ui.Find<Button>(oForm, "btnRegister").PerformClick();
+				}
+				else
+					oOpened = oForm;
+				oForm.Close();
+			});
+
+			Assert.EndsWith("nicht registriert", strLicence);
+			Assert.IsType<LicenceForm>(oOpened);
+		}
+
+		[Fact]
 		public void UnhandledErrorsAndFeedbackAreReported()
 		{
 			Configure("Alpha");

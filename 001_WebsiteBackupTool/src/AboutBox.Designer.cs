@@ -55,6 +55,7 @@ namespace WebsiteBackupTool
             this.lnkUrl.Name = "lnkUrl";
             this.lnkUrl.Size = new System.Drawing.Size(396, 16);
             this.lnkUrl.TabIndex = 3;
+            this.lnkUrl.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkUrl_LinkClicked);
             // 
             // lblLicence
             // 

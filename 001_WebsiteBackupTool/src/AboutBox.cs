@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 using FennoLix.WebsiteBackupTool;
 
@@ -42,6 +43,11 @@ namespace WebsiteBackupTool
                 Localization.AboutBox_LicenceProfilecount + " " + (oLicence.AllowedProfiles == -1 ? Localization.AboutBox_Unlimited : oLicence.AllowedProfiles.ToString()),
                 Localization.AboutBox_LicenceDuration + " " + (oLicence.LicencedUntil == DateTime.MinValue ? Localization.AboutBox_Unlimited : oLicence.LicencedUntil.ToShortDateString()) });
             btnRegister.Text = Localization.AboutBox_ExtendLicence;
+        }
+
+        private void lnkUrl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start(lnkUrl.Text);
         }
 
         private void btnRegister_Click(object sender, EventArgs e)

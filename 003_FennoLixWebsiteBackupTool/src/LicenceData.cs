@@ -105,11 +105,6 @@ namespace FennoLix.WebsiteBackupTool
 				// Z: Lizenzanfrage, vom Client berechnet
 				// D: Datum, bis zu dem die Lizenz ausgestellt wird (optional)
 				// J=Jahr, M=Monat, T=Tag
-				this.LicenceNumber = strLicenceKey;
-				// Number and activation key are stored before the format checks below. A later
-				// "return false" leaves them set.
-				this.ActivationKey = strActivationKey;
-
 				// The key ends in "-<profiles>-<DDMMYYYY or X>". For "...-5-31122030" this gives 5
 				// profiles, valid until 31 Dec 2030. Fewer than two dashes fails.
 				int nZZZZZDelim = strLicenceKey.LastIndexOf('-');
@@ -166,6 +161,9 @@ namespace FennoLix.WebsiteBackupTool
 					}
 				}
 
+				// Number and activation key are stored only once every check above has passed.
+				this.LicenceNumber = strLicenceKey;
+				this.ActivationKey = strActivationKey;
 				this.AllowedProfiles = nProfileCount;
 				this.LicenceName = LocalizationELVAZO.LicenceData_ActivationLicenceName;
 

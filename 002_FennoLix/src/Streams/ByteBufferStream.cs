@@ -112,7 +112,7 @@ namespace FennoLix.Streams
 					Position += offset;
 					break;
 				case SeekOrigin.End:
-					Position = _Length - offset;
+					Position = _Length + offset;
 					break;
 			}
 

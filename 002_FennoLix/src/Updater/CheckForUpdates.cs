@@ -63,7 +63,7 @@ namespace FennoLix.Updater
             string strVersion = xmlFile.Attributes["version"].InnerText;
 
             // Parsing with the invariant culture reads the length the same way on every locale.
-            long nLength = Convert.ToInt32(strLength, CultureInfo.InvariantCulture);
+            long nLength = Convert.ToInt64(strLength, CultureInfo.InvariantCulture);
             Version oVersion = new Version(strVersion);
 
             // A relative filename resolves against the current directory, and a missing file
