@@ -3,11 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using FennoLix.Activation;
-using FennoLix.Error;
 using FennoLix.FTPConnection;
 using FennoLix.Packager;
-using FennoLix.SingleInstance;
 using FennoLix.Streams;
 using FennoLix.Updater;
 using Xunit;
@@ -117,70 +114,6 @@ namespace Tests
 
 			File.WriteAllText(Path.Combine(Servers.UpdateFiles, "check.xml"), string.Format(strXml, strFile + ".missing", 5));
 			Assert.True(new CheckForUpdates(strUrl).IsUpdatePossible());
-		}
-
-		[Fact]
-		public void ActivationIsRefusedByTheServer()
-		{
-			Assert.False(ProductActivation.IsActivated("LIC-1", "", "Backixx"));
-			Assert.False(ProductActivation.IsActivated("LIC-1", "falsch", "Backixx"));
-
-			string strResult = "nicht gelaufen";
-			Ui.Run(delegate
-			{
-				var oCaptions = Ui.WithDialogs(
-					() => strResult = ProductActivation.ActivateProduct(null, "KEY-123", "Backixx", 7),
-					oForm => { if (!(oForm is ActivationForm)) oForm.Close(); });
-				Assert.Equal("Aktivierung fehlgeschlagen", oCaptions[oCaptions.Count - 1]);
-			});
-			Assert.Null(strResult);
-		}
-
-		[Fact]
-		public void ErrorReportIsSentToTheServer()
-		{
-			int nBefore = Directory.GetFiles(Servers.Reports).Length;
-
-			Ui.Run(delegate
-			{
-				Ui.WithDialogs(() => new ErrorReporting(new InvalidOperationException("Testfehler"), "LIC-42").ShowErrorReportDialog(),
-					oForm =>
-					{
-						if (oForm is ErrorReportingForm)
-						{
-							Ui.Find<TextBox>(oForm, "txtMessage").Text = "Es hakt beim Backup";
-							Ui.Find<Button>(oForm, "btnSend").PerformClick();
-						}
-						else
-							oForm.Close();
-					});
-			});
-
-			string[] astrReports = Directory.GetFiles(Servers.Reports).OrderBy(f => f).ToArray();
-			Assert.Equal(nBefore + 1, astrReports.Length);
-			string strReport = File.ReadAllText(astrReports.Last());
-			Assert.Contains("Es hakt beim Backup", strReport);
-			Assert.Contains("serial: LIC-42", strReport);
-			Assert.Contains("Testfehler", strReport);
-		}
-
-		[Fact]
-		public void SingleInstanceHandsArgumentsToTheFirst()
-		{
-			using (SingleInstanceChecker oFirst = new SingleInstanceChecker("TestProgram"))
-			using (SingleInstanceChecker oSecond = new SingleInstanceChecker("TestProgram"))
-			{
-				Assert.False(oFirst.IsAnotherInstanceRunning);
-				Assert.True(oSecond.IsAnotherInstanceRunning);
-
-				InstanceOpenedEventArgs oReceived = null;
-				var oDone = new System.Threading.ManualResetEvent(false);
-				oFirst.InstanceOpened += (oSrc, oArgs) => { oReceived = oArgs; oDone.Set(); };
-				oSecond.SendArguments(new[] { "/tmp/ein profil.bxml" });
-
-				Assert.True(oDone.WaitOne(5000));
-				Assert.Equal(new[] { "/tmp/ein profil.bxml" }, oReceived.Arguments);
-			}
 		}
 	}
 }

@@ -425,11 +425,14 @@ namespace Tests
 				else if (!(oForm is FennoLix.Activation.ActivationForm))
 				{
 					oCaptions.Add(oForm.Text);
+					// The server's refusal, not an unreachable server.
+					if (oForm.Text == "Aktivierung fehlgeschlagen")
+						oCaptions.Add(Ui.Field<string>(oForm, "msgbox_text"));
 					oForm.Close();
 				}
 			});
 
-			Assert.Equal(new[] { "Falscher Schlüssel", "Aktivierung fehlgeschlagen" }, oCaptions);
+			Assert.Equal(new[] { "Falscher Schlüssel", "Aktivierung fehlgeschlagen", "Der Aktivierungsschlüssel ist ungültig." }, oCaptions);
 			Assert.False(ProgramData.LoadProgramData().LicenceData.IsLicenced);
 		}
 

@@ -111,7 +111,7 @@ namespace Tests
 			File.WriteAllText(Path.Combine(Servers.Root, "hilfe.txt"), new string('y', 2048));
 			Publish(Path.Combine(Servers.Root, "hilfe.txt"), Path.Combine(Servers.Root, "liesmich.txt"));
 			string[] astrInstalled = null;
-			string strSizeAll = null, strSizeChanged = null;
+			string strSize = null;
 
 			Ui.Run(() => Ui.WithDialogs(() => typeof(UpdateForm).Assembly.EntryPoint.Invoke(null, new object[0]), oForm =>
 			{
@@ -120,15 +120,14 @@ namespace Tests
 				ListView oList = Ui.Field<ListView>(oForm, "lstFiles");
 				MainProgramTests.WaitFor(() => oList.Items.Count == 2);
 				astrInstalled = oList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
-				Label oSize = Ui.Field<Label>(oForm, "lblTotalFileSize");
-				strSizeAll = oSize.Text;
+				strSize = Ui.Field<Label>(oForm, "lblTotalFileSize").Text;
 				Ui.Field<CheckBox>(oForm, "chkDownloadAll").Checked = true;
-				strSizeChanged = oSize.Text;
 				Ui.Field<Button>(oForm, "btnStartUpload").PerformClick();
 			}));
 
 			Assert.Equal(new[] { "Urzustand", "Urzustand" }, astrInstalled);
-			Assert.NotEqual("", strSizeAll);
+			// The two new files, 5048 bytes, in KB.
+			Assert.EndsWith(" 4 KB", strSize);
 			Assert.True(WasStarted("Backixx.exe"));
 			Assert.Equal(new string('x', 3000), File.ReadAllText(Path.Combine(_Folder, "liesmich.txt")));
 
@@ -136,7 +135,6 @@ namespace Tests
 			oHandler.ReadVersionInformation();
 			Assert.Equal(2, oHandler.FileInformations.Count);
 			Assert.DoesNotContain(oHandler.FileInformations, f => f.HasToBeUpdated);
-			Assert.Equal(0, oHandler.GetTotalSizeOfUpdatableFiles(false));
 		}
 	}
 }

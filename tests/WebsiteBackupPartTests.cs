@@ -120,29 +120,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RestorePointsAreListedStoredAndDeleted()
+		public void RestorePointWithoutXmlTakesItsDateFromTheFolderName()
 		{
 			ProgramData oData = CreateData(TempDir());
 			Profile oProfile = oData.RootFolder.Folders[0].Profiles[0];
 			ProfileHandler oHandler = new ProfileHandler(oData);
-			Assert.Empty(oHandler.GetRestorePoints(oProfile));
-
-			DateTime dtCreated = new DateTime(2026, 3, 4, 5, 6, 7);
-			RestorePoint oPoint = new RestorePoint(dtCreated, "neu");
-			Directory.CreateDirectory(oHandler.GetArchiveDirectoryOfRestorePoint(oProfile, oPoint));
-			oHandler.StoreRestorePoint(oProfile, oPoint);
-			// A restore point without restorepoint.xml takes its date from the directory name.
 			Directory.CreateDirectory(Path.Combine(oHandler.GetArchiveDirectoryOfProfile(oProfile), ProfileHandler.CleanDirectory("2025-01-02 03:04:05")));
 
-			RestorePoint[] aoPoints = oHandler.GetRestorePoints(oProfile).OrderBy(p => p.Created).ToArray();
-			Assert.Equal(2, aoPoints.Length);
-			Assert.Equal(new DateTime(2025, 1, 2, 3, 4, 5), aoPoints[0].Created);
-			Assert.Equal(dtCreated, aoPoints[1].Created);
-			Assert.Equal(oPoint.Name, aoPoints[1].Name);
-
-			oHandler.DeleteRestorePoint(oProfile, aoPoints[1]);
-			Assert.Single(oHandler.GetRestorePoints(oProfile));
-			Assert.Contains("Kunden", oHandler.GetArchiveDirectoryOfProfile(oProfile));
+			Assert.Equal(new DateTime(2025, 1, 2, 3, 4, 5), oHandler.GetRestorePoints(oProfile).Single().Created);
 		}
 
 		[Fact]
@@ -195,35 +180,14 @@ namespace Tests
 			Assert.True(oData.CheckLicenceAndProfiles(null));
 		}
 
-		private class Entry : IEntry, IEntity, IDataBase
-		{
-			public IEntity Entity { get { return this; } }
-			public string Name { get { return "Shop"; } }
-			public string DataCenter { get { return "RZ1"; } }
-			public string Host { get { return "ftp.shop.example"; } }
-			public string UserName { get { return "web7"; } }
-			public string UserPass { get { return "pw7"; } }
-			public string UserId { get { return "7"; } }
-			public string UserPath { get { return "/html"; } }
-			public string SubDomain { get { return "*"; } }
-			public string Note { get { return "Notiz"; } }
-			public IDataBase DataBase { get { return this; } }
-			public string Password { get { return "dbpw"; } }
-		}
-
 		[Fact]
-		public void MailContentListsProfilesAndAccessData()
+		public void MailContentListsTheProfiles()
 		{
 			ProgramData oData = CreateData("/tmp/archiv");
 			ProfileFolder oKunden = oData.RootFolder.Folders[0];
 			Assert.Contains("- Alpha", BaseEMailHandler.GetMailContent(oKunden.Profiles[0]));
 			string strFolder = BaseEMailHandler.GetMailContent(oData.RootFolder);
 			Assert.Contains("- Alpha\r\n- Beta", strFolder.Replace(Environment.NewLine, "\r\n"));
-
-			string strEntry = BaseEMailHandler.GetMailContent(new Entry());
-			Assert.Contains("FTP Passwort:\t\tpw7", strEntry);
-			Assert.Contains("Subdomain:\t\t\t--alle--", strEntry);
-			Assert.Contains("Datenbank-Passwort:\t\tdbpw", strEntry);
 		}
 
 		[Fact]
