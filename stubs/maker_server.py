@@ -2,13 +2,15 @@
 """Stand-in for the maker's web server (update host), which cannot be had here.
 
 - GET  /mgmt/files/<name>      serves the files of the update folder (update.xml and what it lists)
+- GET  /win_updates/backup_tool/<name>   serves the same folder (the Microsoft.mshtml component)
 - POST /mgmt/activation.php    the activation (licence) service: always refuses ("InvalidKey")
 - POST /mgmt/errorreport.php   stores each error report it receives as a file in the reports folder
 
-Usage: python3 stubs/maker_server.py --port 80 --files UPDATE_DIR --reports REPORT_DIR
-The program's example host names point here by a hosts entry (see README).
+Usage: python3 stubs/maker_server.py --port 80 --files UPDATE_DIR --reports REPORT_DIR [--cert CERT --key KEY [--https-port 443]]
+With a certificate and key it serves the same over HTTPS too. The program's example host names
+point here by a hosts entry (see README).
 """
-import argparse, os, time, urllib.parse
+import argparse, os, ssl, threading, time, urllib.parse
 from http.server import ThreadingHTTPServer, BaseHTTPRequestHandler
 
 
@@ -22,12 +24,13 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_GET(self):
         path = urllib.parse.unquote(urllib.parse.urlparse(self.path).path)
-        if path.startswith('/mgmt/files/'):
-            name = os.path.normpath(path[len('/mgmt/files/'):]).lstrip('/')
-            full = os.path.join(self.server.files, name)
-            if not name.startswith('..') and os.path.isfile(full):
-                with open(full, 'rb') as f:
-                    return self.answer(200, f.read(), 'application/octet-stream')
+        for prefix in ('/mgmt/files/', '/win_updates/backup_tool/'):
+            if path.startswith(prefix):
+                name = os.path.normpath(path[len(prefix):]).lstrip('/')
+                full = os.path.join(self.server.files, name)
+                if not name.startswith('..') and os.path.isfile(full):
+                    with open(full, 'rb') as f:
+                        return self.answer(200, f.read(), 'application/octet-stream')
         self.answer(404, b'not found')
 
     def do_POST(self):
@@ -51,10 +54,22 @@ def main():
     parser.add_argument('--port', type=int, default=80)
     parser.add_argument('--files', default='update-files')
     parser.add_argument('--reports', default='error-reports')
+    parser.add_argument('--cert')
+    parser.add_argument('--key')
+    parser.add_argument('--https-port', type=int, default=443)
     args = parser.parse_args()
-    server = ThreadingHTTPServer(('127.0.0.1', args.port), Handler)
-    server.files, server.reports = args.files, args.reports
-    server.serve_forever()
+    servers = [ThreadingHTTPServer(('127.0.0.1', args.port), Handler)]
+    if args.cert and args.key:
+        secure = ThreadingHTTPServer(('127.0.0.1', args.https_port), Handler)
+        context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+        context.load_cert_chain(args.cert, args.key)
+        secure.socket = context.wrap_socket(secure.socket, server_side=True)
+        servers.append(secure)
+    for server in servers:
+        server.files, server.reports = args.files, args.reports
+    for server in servers[1:]:
+        threading.Thread(target=server.serve_forever, daemon=True).start()
+    servers[0].serve_forever()
 
 
 if __name__ == '__main__':

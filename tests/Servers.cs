@@ -12,7 +12,7 @@ namespace Tests
 {
 	/// <summary>
 	/// Starts the servers the tests talk to, once for the whole run: the maker's server stand-in
-	/// (port 80), a real FTP server (pyftpdlib, port 21) and a real SMTP server (aiosmtpd, port 25),
+	/// (ports 80 and 443), a real FTP server (pyftpdlib, port 21) and a real SMTP server (aiosmtpd, port 25),
 	/// each on 127.0.0.1 with folders under a temporary directory.
 	/// </summary>
 	public static class Servers
@@ -28,6 +28,10 @@ namespace Tests
 		public static readonly string Mails = Path.Combine(Root, "mails");
 		public static readonly string Stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Servers).Assembly.Location), "..", "stubs"));
 
+		// Made and trusted by .ci/run for the maker's example host names.
+		public const string Certificate = "/usr/local/share/ca-certificates/wbt-maker-server.crt";
+		public const string CertificateKey = "/etc/ssl/private/wbt-maker-server.key";
+
 		private static readonly List<Process> _Processes = new List<Process>();
 		private static bool _Started;
 
@@ -42,7 +46,7 @@ namespace Tests
 				foreach (string strDir in new[] { Account, Path.Combine(Account, "backup"), Path.Combine(Account, "restore"), UpdateFiles, Reports })
 					Directory.CreateDirectory(strDir);
 
-				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + UpdateFiles + " --reports " + Reports);
+				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + UpdateFiles + " --reports " + Reports + " --cert " + Certificate + " --key " + CertificateKey);
 				Run(21, "-m pyftpdlib -i 127.0.0.1 -p 21 -w -u " + FtpUser + " -P " + FtpPassword + " -d " + Account);
 				Run(8081, Path.Combine(Stubs, "confixx_panel.py") + " --port 8081 --user web1 --password " + PanelPassword + " --account " + Account + " --delay 1");
 				Run(8082, Path.Combine(Stubs, "confixx_panel.py") + " --port 8082 --user web1 --password " + PanelPassword + " --account " + Account + " --version 2.0");

@@ -120,6 +120,50 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MissingMshtmlComponentIsDownloadedFromTheMakersServer()
+		{
+			Servers.Start();
+			string strServed = Path.Combine(Servers.UpdateFiles, "Microsoft.mshtml.dll");
+			File.Copy(Path.Combine(Path.GetDirectoryName(typeof(ProgramData).Assembly.Location), "Microsoft.mshtml.dll"), strServed, true);
+			string strFolder = TempDir();
+			string strPrevious = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = strFolder;
+			string strError = null;
+			try
+			{
+				foreach (string strUrl in new[] { null, "https://updates.example:4443/win_updates/backup_tool/Microsoft.mshtml.dll" })
+				{
+					Ui.Run(() => Ui.WithDialogs(delegate
+					{
+						using (MicrosoftHtmlDownloaderForm oForm = new MicrosoftHtmlDownloaderForm())
+						{
+							// The second time the component's server is down.
+							if (strUrl != null)
+								typeof(MicrosoftHtmlDownloaderForm).GetField("MicrosoftHtmlUrl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(oForm, strUrl);
+							oForm.ShowDialog();
+						}
+					}, oForm =>
+					{
+						if (oForm is MicrosoftHtmlDownloaderForm)
+							Ui.Find<Button>(oForm, "btnDownload").PerformClick();
+						else
+						{
+							strError = oForm.Text + ": " + Ui.Field<string>(oForm, "msgbox_text");
+							oForm.Close();
+						}
+					}));
+					if (strUrl == null)
+						Assert.Equal(File.ReadAllBytes(strServed), File.ReadAllBytes(Path.Combine(strFolder, "Microsoft.mshtml.dll")));
+				}
+			}
+			finally
+			{
+				Environment.CurrentDirectory = strPrevious;
+			}
+			Assert.StartsWith("Fehler: Die Komponente konnte nicht heruntergeladen werden.", strError);
+		}
+
+		[Fact]
 		public void RestorePointWithoutXmlTakesItsDateFromTheFolderName()
 		{
 			ProgramData oData = CreateData(TempDir());
