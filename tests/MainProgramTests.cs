@@ -133,6 +133,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MainWindowTextsFollowTheStoredLanguage()
+		{
+			ProgramData oData = Configure("Alpha");
+			System.Globalization.CultureInfo oBefore = null;
+			Ui.Run(() => oBefore = Thread.CurrentThread.CurrentUICulture);
+			var oTexts = new System.Collections.Generic.List<string>();
+			try
+			{
+				foreach (string strLanguage in new[] { "es", "de" })
+				{
+					oData.Language = strLanguage;
+					ProgramData.StoreProgramData(oData);
+					RunProgram(new string[0], oMain => oTexts.Add(Tool(oMain, "optionenToolStripMenuItem").Text), oForm => oForm.Close());
+				}
+			}
+			finally
+			{
+				// The shared UI thread keeps the culture the program set.
+				Ui.Run(() => Thread.CurrentThread.CurrentUICulture = oBefore);
+			}
+
+			Assert.Equal(new[] { "&Opciones...", "&Optionen..." }, oTexts);
+		}
+
+		[Fact]
 		public void ProfileTreeCreatesDeletesSearchesAndDrops()
 		{
 			ProgramData oSaved = Configure("Alpha", "Beta");
