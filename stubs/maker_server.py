@@ -58,18 +58,16 @@ def main():
     parser.add_argument('--key')
     parser.add_argument('--https-port', type=int, default=443)
     args = parser.parse_args()
-    servers = [ThreadingHTTPServer(('127.0.0.1', args.port), Handler)]
+    server = ThreadingHTTPServer(('127.0.0.1', args.port), Handler)
+    server.files, server.reports = args.files, args.reports
     if args.cert and args.key:
         secure = ThreadingHTTPServer(('127.0.0.1', args.https_port), Handler)
+        secure.files, secure.reports = args.files, args.reports
         context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
         context.load_cert_chain(args.cert, args.key)
         secure.socket = context.wrap_socket(secure.socket, server_side=True)
-        servers.append(secure)
-    for server in servers:
-        server.files, server.reports = args.files, args.reports
-    for server in servers[1:]:
-        threading.Thread(target=server.serve_forever, daemon=True).start()
-    servers[0].serve_forever()
+        threading.Thread(target=secure.serve_forever, daemon=True).start()
+    server.serve_forever()
 
 
 if __name__ == '__main__':

@@ -549,12 +549,13 @@ namespace FennoLix.WebsiteBackupTool.Controls
         /// </summary>
         private void CheckForValidLoginErrorOccured(Backup oSource, BackupErrorOccuredEventArgs oArgs)
         {
-            oSource.Profile.ConfixxValid = ValidationState.Invalid;
+            Profile oProfile = oSource.Profile;
+            oProfile.ConfixxValid = ValidationState.Invalid;
 
             // Enable controls again; the label shows the state only while the checked profile is shown.
             ThreadStart oInvoker = delegate
             {
-                if (_Profile == oSource.Profile)
+                if (_Profile == oProfile)
                     lblWebLoginInfoState.Text = LocalizationELVAZO.ProfileView_State_Invalid;
 
                 btnCheckLoginData.Enabled = true;
