@@ -269,7 +269,7 @@ namespace FennoLix.WebsiteBackupTool
 		{
 			if (this.WindowState == FormWindowState.Minimized)
 			{
-				this.ShowInTaskbar = false;
+				this.ShowInTaskbar = true;
 				this.notifyIcon.Visible = true;
 			}
 			else

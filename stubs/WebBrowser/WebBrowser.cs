@@ -29,9 +29,18 @@ namespace System.Windows.Forms
 		public bool ScriptErrorsSuppressed { get; set; }
 		public bool ScrollBarsEnabled { get; set; }
 
+		/// <summary>
+		/// The shown page's document, built on its first read: only then are the mshtml types bound,
+		/// so a component downloaded after the first pages were shown is still found.
+		/// </summary>
 		public HtmlDocument Document
 		{
-			get { return _Document; }
+			get
+			{
+				if (_Document == null && _Url != null)
+					_Document = new HtmlDocument(this, _DocumentText);
+				return _Document;
+			}
 		}
 
 		public string DocumentText
@@ -102,7 +111,7 @@ namespace System.Windows.Forms
 			{
 				_Url = oUri;
 				_DocumentText = strText;
-				_Document = new HtmlDocument(this, strText);
+				_Document = null;
 				if (Navigated != null)
 					Navigated(this, new WebBrowserNavigatedEventArgs(oUri));
 			};
