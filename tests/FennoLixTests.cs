@@ -26,6 +26,7 @@ namespace Tests
 			using (Connection oConnection = new Connection("127.0.0.1", Servers.FtpUser, Servers.FtpPassword))
 			{
 				oConnection.CreateDirectory("ftptest");
+				Assert.True(oConnection.DirectoryExists("ftptest"));
 				oConnection.ChangeDirectory("ftptest");
 				oConnection.StoreFile("a.txt", new MemoryStream(aoContent), aoContent.Length);
 
@@ -45,6 +46,10 @@ namespace Tests
 				Assert.False(oConnection.DirectoryExists("ftptest"));
 			}
 			Assert.False(Directory.Exists(Path.Combine(Servers.Account, "ftptest")));
+
+			// This server greets and answers the logon with replies of several lines.
+			using (Connection oConnection = new Connection(Servers.FtpMultiLineHost, Servers.FtpUser, Servers.FtpPassword))
+				oConnection.Noop();
 		}
 
 		[Fact]
@@ -76,10 +81,24 @@ namespace Tests
 			Assert.Equal("erster Block", Encoding.UTF8.GetString(oFirst.Content));
 			Assert.Equal(new byte[] { 1, 2, 3 }, oReader.ReadBlock().Content);
 			Assert.False(oReader.HasNextBlock);
+			Assert.Equal("erster Block", Encoding.UTF8.GetString(new PackageReader(new TrickleStream(aoPackage)).ReadBlock().Content));
 
 			// The content of the first block starts after header (8), code length (4), "eins" (4) and length (4).
 			aoPackage[20] ^= 0xFF;
 			Assert.Throws<InvalidDataException>(() => new PackageReader(new MemoryStream(aoPackage)).ReadBlock());
+		}
+
+		/// <summary>
+		/// Returns at most three bytes a read, as a network stream may.
+		/// </summary>
+		private class TrickleStream : MemoryStream
+		{
+			public TrickleStream(byte[] aoData) : base(aoData) { }
+
+			public override int Read(byte[] aoBuffer, int nOffset, int nCount)
+			{
+				return base.Read(aoBuffer, nOffset, Math.Min(nCount, 3));
+			}
 		}
 
 		[Fact]
@@ -93,7 +112,7 @@ namespace Tests
 			byte[] aoRead = new byte[10];
 			Assert.Equal(4, oStream.Read(aoRead, 0, 10));
 			Assert.Equal(new byte[] { 2, 3, 4, 5 }, aoRead.Take(4).ToArray());
-			Assert.False(oStream.CanRead);
+			Assert.True(oStream.CanRead);
 			Assert.Equal(1, oStream.Seek(-4, SeekOrigin.End));
 			Assert.Throws<ArgumentException>(() => oStream.Position = 6);
 		}

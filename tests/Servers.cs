@@ -12,7 +12,7 @@ namespace Tests
 {
 	/// <summary>
 	/// Starts the servers the tests talk to, once for the whole run: the maker's server stand-in
-	/// (ports 80 and 443), a real FTP server (pyftpdlib, port 21) and a real SMTP server (aiosmtpd, port 25),
+	/// (ports 80 and 443), real FTP servers (pyftpdlib, port 21) and a real SMTP server (aiosmtpd, port 25),
 	/// each on 127.0.0.1 with folders under a temporary directory.
 	/// </summary>
 	public static class Servers
@@ -20,6 +20,8 @@ namespace Tests
 		public const string FtpUser = "web1";
 		public const string FtpPassword = "ftp-secret";
 		public const string PanelPassword = "geheim";
+		// A second FTP server on port 21 whose greeting and logon replies have several lines.
+		public const string FtpMultiLineHost = "127.0.0.2";
 
 		public static readonly string Root = Path.Combine(Path.GetTempPath(), "wbt-tests-" + Process.GetCurrentProcess().Id);
 		public static readonly string Account = Path.Combine(Root, "account");
@@ -48,6 +50,8 @@ namespace Tests
 
 				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + UpdateFiles + " --reports " + Reports + " --cert " + Certificate + " --key " + CertificateKey);
 				Run(21, "-m pyftpdlib -i 127.0.0.1 -p 21 -w -u " + FtpUser + " -P " + FtpPassword + " -d " + Account);
+				Run(21, "-c \"from pyftpdlib import authorizers, handlers, servers; a = authorizers.DummyAuthorizer(); a.add_user('" + FtpUser + "', '" + FtpPassword + "', '" + Account
+					+ "', msg_login='Willkommen ' * 10); handlers.FTPHandler.authorizer = a; handlers.FTPHandler.banner = 'Hallo ' * 20; servers.FTPServer(('" + FtpMultiLineHost + "', 21), handlers.FTPHandler).serve_forever()\"", FtpMultiLineHost);
 				Run(8081, Path.Combine(Stubs, "confixx_panel.py") + " --port 8081 --user web1 --password " + PanelPassword + " --account " + Account + " --delay 1");
 				Run(8082, Path.Combine(Stubs, "confixx_panel.py") + " --port 8082 --user web1 --password " + PanelPassword + " --account " + Account + " --version 2.0");
 				Run(25, "-m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox " + Mails);
@@ -63,7 +67,7 @@ namespace Tests
 				try { oProcess.Kill(); } catch (InvalidOperationException) { }
 		}
 
-		private static void Run(int nPort, string strArguments)
+		private static void Run(int nPort, string strArguments, string strHost = "127.0.0.1")
 		{
 			ProcessStartInfo oInfo = new ProcessStartInfo("/usr/bin/python3", strArguments);
 			oInfo.UseShellExecute = false;
@@ -78,7 +82,7 @@ namespace Tests
 			{
 				try
 				{
-					using (new TcpClient("127.0.0.1", nPort))
+					using (new TcpClient(strHost, nPort))
 						return;
 				}
 				catch (SocketException)

@@ -66,9 +66,18 @@ namespace FennoLix.FTPConnection
 			_NetworkStream = _TcpClient.GetStream();
 			_Reader = new StreamReader(_NetworkStream, Encoding.ASCII);
 
-			ReadAnswerAsString();
-			Logon(strUsername, strPassword);
-			this.TransferType = TransferType.Binary;
+			try
+			{
+				ReadAnswerAsString();
+				Logon(strUsername, strPassword);
+				this.TransferType = TransferType.Binary;
+			}
+			catch
+			{
+				// No connection reaches the caller, so it is closed here.
+				_TcpClient.Close();
+				throw;
+			}
 		}
 
 		private void Logon(string strUsername, string strPassword)
@@ -96,11 +105,19 @@ namespace FennoLix.FTPConnection
 		/// <returns>TRUE if the directory exists else FALSE</returns>
 		public bool DirectoryExists(string strDirectory)
 		{
+			// The check changes into the directory, so the working directory is taken before
+			// and set again afterwards.
+			SendCommand("PWD");
+			string strCurrent = ReadAnswer().Message;
+			int nStart = strCurrent.IndexOf('"') + 1;
+			strCurrent = strCurrent.Substring(nStart, strCurrent.LastIndexOf('"') - nStart).Replace("\"\"", "\"");
+
 			SendCommand("CWD " + strDirectory);
 
 			if (IsError(ReadAnswer()))
 				return false;
 
+			ChangeDirectory(strCurrent);
 			return true;
 		}
 
@@ -325,6 +342,16 @@ namespace FennoLix.FTPConnection
 		private string ReadAnswerAsString()
 		{
 			string strAnswer = _Reader.ReadLine();
+
+			// A reply of several lines starts with "123-" and ends with the line "123 ...".
+			if (strAnswer != null && strAnswer.Length > 3 && strAnswer[3] == '-')
+			{
+				string strLastLine = strAnswer.Substring(0, 3) + " ";
+
+				while (strAnswer != null && !strAnswer.StartsWith(strLastLine))
+					strAnswer = _Reader.ReadLine();
+			}
+
 			return strAnswer;
 		}
 
@@ -343,17 +370,22 @@ namespace FennoLix.FTPConnection
 
 		public void Dispose()
 		{
-			if (_TcpClient != null && _TcpClient.Connected)
-				Logoff();
+			try
+			{
+				if (_TcpClient != null && _TcpClient.Connected)
+					Logoff();
+			}
+			finally
+			{
+				if (_Reader != null)
+					_Reader.Dispose();
 
-			if (_Reader != null)
-				_Reader.Dispose();
+				if(_NetworkStream != null)
+					_NetworkStream.Dispose();
 
-			if(_NetworkStream != null)
-				_NetworkStream.Dispose();
-
-			if (_TcpClient != null)
-				_TcpClient.Close();
+				if (_TcpClient != null)
+					_TcpClient.Close();
+			}
 		}
 
 		private class Answer

@@ -22,7 +22,16 @@ namespace FennoLix.Packager
 			_Stream = new FileStream(strPath, FileMode.Open, FileAccess.Read);
 			_BlocksRead = 0;
 
-			ReadHeader();
+			try
+			{
+				ReadHeader();
+			}
+			catch
+			{
+				// No reader reaches the caller, so the file is closed here.
+				_Stream.Dispose();
+				throw;
+			}
 		}
 
 		public PackageReader(Stream oStream)
@@ -37,14 +46,14 @@ namespace FennoLix.Packager
 		{
 			byte[] aoPackageInfo = new byte[4];
 
-			_Stream.Read(aoPackageInfo, 0, 4);
+			ReadFully(aoPackageInfo, 4);
 
 			int nVersion = BitConverter.ToInt32(aoPackageInfo, 0);
 
 			if (nVersion != Version)
 				throw new InvalidOperationException(LocalizationMM.PackageWriter_InvalidVersion);
 
-			_Stream.Read(aoPackageInfo, 0, 4);
+			ReadFully(aoPackageInfo, 4);
 
 			_BlockCount = BitConverter.ToInt32(aoPackageInfo, 0);
 
@@ -63,7 +72,7 @@ namespace FennoLix.Packager
 			Block oInfo = new Block();
 			byte[] aoPackageInfo = new byte[4];
 
-			_Stream.Read(aoPackageInfo, 0, 4);
+			ReadFully(aoPackageInfo, 4);
 
 			int nCount = BitConverter.ToInt32(aoPackageInfo, 0);
 
@@ -71,11 +80,11 @@ namespace FennoLix.Packager
 				throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
 
 			byte[] aoCode = new byte[nCount];
-			_Stream.Read(aoCode, 0, nCount);
+			ReadFully(aoCode, nCount);
 
 			oInfo.Code = Encoding.UTF8.GetString(aoCode);
 
-			_Stream.Read(aoPackageInfo, 0, 4);
+			ReadFully(aoPackageInfo, 4);
 
 			int nLength = BitConverter.ToInt32(aoPackageInfo, 0);
 
@@ -84,10 +93,10 @@ namespace FennoLix.Packager
 
 			oInfo.Length = nLength;
 			oInfo.Content = new byte[nLength];
-			_Stream.Read(oInfo.Content, 0, oInfo.Length);
+			ReadFully(oInfo.Content, oInfo.Length);
 
 			oInfo.Signature = new byte[20];
-			_Stream.Read(oInfo.Signature, 0, 20);
+			ReadFully(oInfo.Signature, 20);
 
 			if (!oInfo.IsSignatureCorrect())
 				throw new InvalidDataException(LocalizationMM.PackageWriter_InvalidSignature);
@@ -95,6 +104,24 @@ namespace FennoLix.Packager
 			_BlocksRead++;
 
 			return oInfo;
+		}
+
+		/// <summary>
+		/// Reads exactly nCount bytes; a stream may return fewer bytes per Read than asked for.
+		/// </summary>
+		private void ReadFully(byte[] aoBuffer, int nCount)
+		{
+			int nRead = 0;
+
+			while (nRead < nCount)
+			{
+				int nCurrent = _Stream.Read(aoBuffer, nRead, nCount - nRead);
+
+				if (nCurrent == 0)
+					throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
+
+				nRead += nCurrent;
+			}
 		}
 
 		public bool HasNextBlock

@@ -45,7 +45,7 @@ namespace FennoLix.Streams
 
 		public override bool CanRead
 		{
-			get { return _CursorPosition < _Length; }
+			get { return true; }
 		}
 
 		public override bool CanSeek
