@@ -122,7 +122,7 @@ namespace Tests
 		{
 			string strFile = Path.Combine(Servers.Root, "local.txt");
 			File.WriteAllText(strFile, "12345");
-			string strUrl = "http://www.backup-updates.example/mgmt/files/check.xml";
+			string strUrl = "https://www.backup-updates.example/mgmt/files/check.xml";
 			string strXml = "<updateinformation><files><file filename=\"{0}\" length=\"{1}\" version=\"1.0.0.0\" path=\"x\"/></files></updateinformation>";
 
 			File.WriteAllText(Path.Combine(Servers.UpdateFiles, "check.xml"), string.Format(strXml, strFile, 5));

@@ -336,6 +336,7 @@ namespace Tests
 			Configure("Alpha");
 			int nMails = MailCount();
 			string strCaption = null;
+			string strSender = "";
 
 			RunProgram(new string[0], oMain =>
 			{
@@ -348,22 +349,31 @@ namespace Tests
 					Ui.Field<ComboBox>(oForm, "cboLanguage").SelectedIndex = 1;
 					Ui.Field<RadioButton>(oForm, "radioSMTP").Checked = true;
 					Ui.Field<TextBox>(oForm, "txtEMailServer").Text = "127.0.0.1";
-					Ui.Field<TextBox>(oForm, "txtEMailSender").Text = "backup@example.org";
+					Ui.Field<TextBox>(oForm, "txtEMailSender").Text = strSender;
 					Ui.Field<TextBox>(oForm, "txtDefaultPassword").Text = "standard";
 					TabPage oMailPage = Ui.Field<TabPage>(oForm, "tabPage2");
 					((TabControl)oMailPage.Parent).SelectedTab = oMailPage;
 					Ui.Field<Button>(oForm, "btnTestSending").PerformClick();
 				}
+				else if (strSender == "")
+				{
+					// Without a sender address the test mail is refused; then it is sent with one.
+					strCaption = oForm.Text;
+					oForm.Close();
+					OptionsForm oOptions = Application.OpenForms.OfType<OptionsForm>().Single();
+					Ui.Field<TextBox>(oOptions, "txtEMailSender").Text = strSender = "backup@example.org";
+					Ui.Field<Button>(oOptions, "btnTestSending").PerformClick();
+				}
 				else
 				{
 					// The message about the test mail; then the options are accepted.
-					strCaption = oForm.Text;
+					strCaption += ", " + oForm.Text;
 					oForm.Close();
 					Ui.Field<Button>(Application.OpenForms.OfType<OptionsForm>().Single(), "btnAccept").PerformClick();
 				}
 			});
 
-			Assert.Equal("E-Mail gesendet", strCaption);
+			Assert.Equal("Fehler, E-Mail gesendet", strCaption);
 			string strMail = NewMails(nMails).Single();
 			Assert.Contains("Subject: Test-E-Mail", strMail);
 			Assert.Contains("Dies ist eine Test-E-Mail des Website Backup Tools.", strMail);

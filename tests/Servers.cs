@@ -48,7 +48,9 @@ namespace Tests
 				foreach (string strDir in new[] { Account, Path.Combine(Account, "backup"), Path.Combine(Account, "restore"), UpdateFiles, Reports })
 					Directory.CreateDirectory(strDir);
 
-				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + UpdateFiles + " --reports " + Reports + " --cert " + Certificate + " --key " + CertificateKey);
+				// Update files only over HTTPS; plain HTTP serves activation and error reports.
+				Run(80, Path.Combine(Stubs, "maker_server.py") + " --port 80 --files " + Path.Combine(Root, "no-files") + " --reports " + Reports);
+				Run(443, Path.Combine(Stubs, "maker_server.py") + " --port 8090 --files " + UpdateFiles + " --reports " + Reports + " --cert " + Certificate + " --key " + CertificateKey);
 				Run(21, "-m pyftpdlib -i 127.0.0.1 -p 21 -w -u " + FtpUser + " -P " + FtpPassword + " -d " + Account);
 				Run(21, "-c \"from pyftpdlib import authorizers, handlers, servers; a = authorizers.DummyAuthorizer(); a.add_user('" + FtpUser + "', '" + FtpPassword + "', '" + Account
 					+ "', msg_login='Willkommen ' * 10); handlers.FTPHandler.authorizer = a; handlers.FTPHandler.banner = 'Hallo ' * 20; servers.FTPServer(('" + FtpMultiLineHost + "', 21), handlers.FTPHandler).serve_forever()\"", FtpMultiLineHost);

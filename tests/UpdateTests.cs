@@ -45,7 +45,7 @@ namespace Tests
 				string strName = Path.GetFileName(strFile);
 				File.Copy(strFile, Path.Combine(Servers.UpdateFiles, strName), true);
 				string strVersion = strName.EndsWith(".exe") ? AssemblyName.GetAssemblyName(strFile).Version.ToString() : "1.0.0.0";
-				strFiles += string.Format("<file filename=\"{0}\" path=\"http://updates.example/mgmt/files/{0}\" version=\"{1}\" length=\"{2}\"/>", strName, strVersion, new FileInfo(strFile).Length);
+				strFiles += string.Format("<file filename=\"{0}\" path=\"https://updates.example/mgmt/files/{0}\" version=\"{1}\" length=\"{2}\"/>", strName, strVersion, new FileInfo(strFile).Length);
 			}
 			File.WriteAllText(Path.Combine(Servers.UpdateFiles, "update.xml"), "<updateinformation><files>" + strFiles + "</files></updateinformation>");
 		}

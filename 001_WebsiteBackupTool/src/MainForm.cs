@@ -10,7 +10,7 @@ namespace WebsiteBackupTool
     public partial class MainForm : Form
     {
         public const int CurrentVersion = 100;
-        public const string UpdateUrl = "http://www.backup-updates.example/mgmt/files/update.xml";
+        public const string UpdateUrl = "https://www.backup-updates.example/mgmt/files/update.xml";
 
         private ProgramData _Data;
         private bool _IsSearchActive = false;

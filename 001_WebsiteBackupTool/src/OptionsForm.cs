@@ -665,22 +665,28 @@ namespace WebsiteBackupTool
             // Neue Nachricht erstellen
             string strToMail;
 
-            if (this.txtEMailShownMail.Text == string.Empty || this.txtEMailShownMail.Text == null)
+            try
             {
-                // MailAddress throws on an empty or malformed sender, and this runs on the UI
-                // thread before the worker starts, so such an exception surfaces here and the
-                // buttons stay enabled.
-                strToMail = new MailAddress(this.txtEMailSender.Text).ToString();
-            }
-            else
-            {
-                strToMail = new MailAddress(this.txtEMailSender.Text, this.txtEMailShownMail.Text).ToString();
-            }
+                if (this.txtEMailShownMail.Text == string.Empty || this.txtEMailShownMail.Text == null)
+                {
+                    strToMail = new MailAddress(this.txtEMailSender.Text).ToString();
+                }
+                else
+                {
+                    strToMail = new MailAddress(this.txtEMailSender.Text, this.txtEMailShownMail.Text).ToString();
+                }
 
-            // The test mail goes from the sender address to itself, so a success only shows that
-            // the server accepted it, not that the address list or the blind copy field works,
-            // since the blind copy is never added here.
-            this._MailMessage = new MailMessage(strToMail, this.txtEMailSender.Text, Localization.OptionForm_EMail_TestSubject, Localization.OptionForm_EMail_TestMessage);
+                // The test mail goes from the sender address to itself, so a success only shows that
+                // the server accepted it, not that the address list or the blind copy field works,
+                // since the blind copy is never added here.
+                this._MailMessage = new MailMessage(strToMail, this.txtEMailSender.Text, Localization.OptionForm_EMail_TestSubject, Localization.OptionForm_EMail_TestMessage);
+            }
+            catch (Exception exc)
+            {
+                // An empty or malformed sender address is reported as a failed test mail.
+                MessageBox.Show(this, string.Format(Localization.OptionForm_EMailError, exc.Message), Localization.OptionForm_EMailErrorTitle);
+                return;
+            }
 
             // Accept and test are disabled while the worker runs, so the shared message cannot be
             // replaced mid-send and the dialog cannot close under the worker; both the success and
@@ -711,11 +717,14 @@ namespace WebsiteBackupTool
                 // later Invoke calls fail.
                 this.Invoke(ts);
 
-                SmtpClient smtpClient = new SmtpClient(strServer);
-                smtpClient.Credentials = new NetworkCredential(strUsername, strPassword);
+                using (SmtpClient smtpClient = new SmtpClient(strServer))
+                using (this._MailMessage)
+                {
+                    smtpClient.Credentials = new NetworkCredential(strUsername, strPassword);
 
-                // Wir senden
-                smtpClient.Send(this._MailMessage);
+                    // Wir senden
+                    smtpClient.Send(this._MailMessage);
+                }
 
                 // Alles ok
                 ts = () => { 

@@ -283,12 +283,12 @@ namespace OnlineUpdater
 
             this.btnStartUpload.Enabled = false;
 
+            _UpdateHandler.VersionInformationRead += new EventHandler(_UpdateHandler_VersionInformationRead);
+            _UpdateHandler.VersionInformationFailed += new VersionInformationFailedHandler(_UpdateHandler_VersionInformationFailed);
+
             this.backgroundGetVersions.WorkerReportsProgress = true;
             this.backgroundGetVersions.WorkerSupportsCancellation = false;
             this.backgroundGetVersions.RunWorkerAsync();
-
-            _UpdateHandler.VersionInformationRead += new EventHandler(_UpdateHandler_VersionInformationRead);
-            _UpdateHandler.VersionInformationFailed += new VersionInformationFailedHandler(_UpdateHandler_VersionInformationFailed);
         }
 
         /// <summary>

@@ -20,8 +20,8 @@ namespace OnlineUpdater
     /// </summary>
 	public class UpdateHandler
 	{
-        // Constant: Update Source is on WebServer
-		private const string UpdateUrl = "http://updates.example/mgmt/files/update.xml";
+        // Constant: Update Source is on WebServer, over HTTPS so that the list comes from it unchanged
+		private const string UpdateUrl = "https://updates.example/mgmt/files/update.xml";
 
         /// <summary>
         /// File information
@@ -131,6 +131,7 @@ namespace OnlineUpdater
             xDoc.Load("update.xml");
 
 			XmlNodeList nodeList = xDoc.SelectNodes("/updateinformation/files/file");
+            _FileInformations.Clear();
 
 			foreach (XmlNode node in nodeList)
 			{
