@@ -157,10 +157,11 @@ namespace Tests
 		{
 			ProgramData oData = Data();
 			List<string> oOthers = new List<string>();
+			Form oBackupForm = null;
 			Profile oProfile = Backup(oData, oData.RootFolder.Folders[0].Profiles[0], oForm =>
 			{
 				if (oForm is BackupForm)
-					Ui.Find<Button>(oForm, "btnCancel").PerformClick();
+					Ui.Find<Button>(oBackupForm = oForm, "btnCancel").PerformClick();
 				else
 				{
 					oOthers.Add(oForm.Text);
@@ -171,6 +172,8 @@ namespace Tests
 			// A cancel closes the window without a message, unlike a failed or finished backup.
 			Assert.Empty(oOthers);
 			Assert.Empty(new ProfileHandler(oData).GetRestorePoints(oProfile));
+			// The wait step that saw the cancel stops its timer.
+			Assert.False(Ui.Field<System.Windows.Forms.Timer>(Ui.Field<Backup>(oBackupForm, "_Backup"), "_TimerSecond").Enabled);
 
 			// A restore cancelled while it waits for the login page is reported once.
 			RestorePoint oPoint = new RestorePoint(new DateTime(2026, 5, 1), "punkt");

@@ -53,6 +53,8 @@ namespace Tests
 			Assert.DoesNotContain("Kunden", File.ReadAllText(ProgramData.EncryptedConfigurationFilePath));
 
 			ProgramData oLoaded = ProgramData.LoadProgramData();
+			// The decrypted file holds the XML alone, without the padding of the encryption.
+			Assert.DoesNotContain('\0', File.ReadAllText(ProgramData.ConfigurationFilePath));
 			Assert.Equal(new[] { "Alpha", "Beta" }, oLoaded.RootFolder.Folders[0].Profiles.Select(p => p.Name));
 			Assert.Equal("geheim", oLoaded.RootFolder.Folders[0].Profiles[1].WebPassword);
 			Assert.Equal("/tmp/archiv", oLoaded.ArchiveDirectory);
@@ -192,9 +194,23 @@ namespace Tests
 			Assert.Equal(new[] { "Beta" }, oKunden.Profiles.Select(p => p.Name));
 			Assert.False(Directory.Exists(Path.Combine(oData.ArchiveDirectory, "Profile", "Kunden", "Alpha")));
 
+			// A profile named ".." keeps its data apart from the folder's.
+			Profile oBeta = oKunden.Profiles[0];
+			RestorePoint oPoint = new RestorePoint(new DateTime(2026, 5, 1), "punkt");
+			Directory.CreateDirectory(oHandler.GetArchiveDirectoryOfRestorePoint(oBeta, oPoint));
+			oHandler.StoreRestorePoint(oBeta, oPoint);
+			Profile oDots = new Profile { Name = "..", ParentFolder = oKunden };
+			oKunden.AddProfile(oDots);
+			oHandler.DeleteProfile(oDots);
+			Assert.Single(oHandler.GetRestorePoints(oBeta));
+
+			// Moved profiles and folders keep their restore points.
 			oHandler.MoveProfileFolder(oKunden, oArchiv);
 			Assert.Same(oArchiv, oKunden.ParentFolder);
 			Assert.DoesNotContain(oKunden, oData.RootFolder.Folders);
+			Assert.Single(oHandler.GetRestorePoints(oBeta));
+			Ui.Call(oHandler, "MoveProfile", oBeta, oArchiv);
+			Assert.Single(oHandler.GetRestorePoints(oBeta));
 
 			oHandler.DeleteProfileFolder(oArchiv);
 			Assert.Equal(0, oData.ProfileCount);

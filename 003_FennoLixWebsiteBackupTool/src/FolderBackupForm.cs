@@ -65,6 +65,11 @@ namespace FennoLix.WebsiteBackupTool
 
 		private void FolderBackupForm_Load(Object sender, EventArgs e)
 		{
+			// Under Mono a change of ShowInTaskbar recreates the window and raises Load again; the
+			// profiles are listed and backed up once.
+			if (_ProfilesToBeBackuped.Count > 0 || _EverythingCompleted)
+				return;
+
 			this.Text = LocalizationELVAZO.FolderBackupForm_Title;
 			this.btnCancel.Text = LocalizationELVAZO.FolderBackupForm_Cancel;
 			this.grpProfiles.Text = LocalizationELVAZO.FolderBackupForm_Profiles;
@@ -269,7 +274,7 @@ namespace FennoLix.WebsiteBackupTool
 		{
 			if (this.WindowState == FormWindowState.Minimized)
 			{
-				this.ShowInTaskbar = true;
+				this.ShowInTaskbar = false;
 				this.notifyIcon.Visible = true;
 			}
 			else

@@ -144,8 +144,10 @@ namespace FennoLix.WebsiteBackupTool
                                                 nTotalRead / 1024,
                                                 nTotalSize / 1024);
 
-                                        this.progressBar.Value =
-                                            nTotalRead * 100 / nTotalSize;
+                                        // A server may send no length (-1); then the bar stays as it is.
+                                        if (nTotalSize > 0)
+                                            this.progressBar.Value =
+                                                nTotalRead * 100 / nTotalSize;
                                     }));
                         }
                     }

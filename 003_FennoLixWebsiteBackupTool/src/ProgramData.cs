@@ -193,8 +193,13 @@ namespace FennoLix.WebsiteBackupTool
                         using (CryptoStream oCryptoStream = new CryptoStream(oSource,  oProvider.CreateDecryptor(rgbKey,rgbIV),CryptoStreamMode.Read))
                         {
                             Byte[] btBuffer = new Byte[oSource.Length];
-                            oCryptoStream.Read(btBuffer, 0, (int)oSource.Length);
-                            oTarget.Write(btBuffer, 0, (int)oSource.Length);
+                            // The plain text is shorter than the encrypted file by its padding, so
+                            // only what was read is written.
+                            int nRead = 0;
+                            int nCurrent;
+                            while ((nCurrent = oCryptoStream.Read(btBuffer, nRead, btBuffer.Length - nRead)) > 0)
+                                nRead += nCurrent;
+                            oTarget.Write(btBuffer, 0, nRead);
                         }
                     }
                 }

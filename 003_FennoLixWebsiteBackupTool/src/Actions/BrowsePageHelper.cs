@@ -208,6 +208,13 @@ namespace FennoLix.WebsiteBackupTool.Actions
         /// </summary>
         private void Cancelled()
         {
+            // stop timer
+            this._TimerSecond.Enabled =
+                false;
+
+            this._TimerSecond.Tick -=
+                new EventHandler(this.WaitForBrowseFinished);
+
             this.OnBrowseCancelled();
         }
 
@@ -233,6 +240,13 @@ namespace FennoLix.WebsiteBackupTool.Actions
 
         public void Dispose()
         {
+            _Browser.Navigated -=
+                new WebBrowserNavigatedEventHandler(
+                    _Browser_Navigated);
+
+            // Disposing stops the timer
+            _TimerSecond.Dispose();
+
             this.BrowseCancelled =
                 null;
 

@@ -179,6 +179,25 @@ namespace FennoLix.WebsiteBackupTool.Actions
             return strLastChars.ToLower().IndexOf("</html>") != -1;
         }
 
+        /// <summary>
+        /// Stops the one-second timer and removes the wait steps' handlers, so that nothing
+        /// ticks on after a cancel, then reports the cancel.
+        /// </summary>
+        private new void Cancelled()
+        {
+            this._TimerSecond.Enabled =
+                false;
+
+            this._TimerSecond.Tick -= new EventHandler(this.WaitForLogin);
+            this._TimerSecond.Tick -= new EventHandler(this.WaitForLoginCompleted);
+            this._TimerSecond.Tick -= new EventHandler(this.WaitForCheckForBackupInMenu);
+            this._TimerSecond.Tick -= new EventHandler(this.WaitForBackupFormOpened);
+            this._TimerSecond.Tick -= new EventHandler(this.WaitForBackupStarted);
+            this._TimerSecond.Tick -= new EventHandler(this.WaitForCheckForBackupCompleted);
+
+            base.Cancelled();
+        }
+
         #region Backup Steps
 
         /// <summary>
@@ -195,6 +214,9 @@ namespace FennoLix.WebsiteBackupTool.Actions
             // Reset retries
             this._NumberOfRetriesForLogin =
                 0;
+
+            this._RetryCheckForBackup =
+                false;
 
             // Is there ftp in the url?
             if (this.Profile.FtpUrl.Length < 6 ||
@@ -327,9 +349,11 @@ namespace FennoLix.WebsiteBackupTool.Actions
                 this.Profile.WebPassword;
 
             // Login now
+            iElement =
+                this.Browser.Document.All["loginform"];
+
             IHTMLFormElement iForm =
-                this.Browser.Document.All["loginform"].DomElement as
-                IHTMLFormElement;
+                iElement != null ? iElement.DomElement as IHTMLFormElement : null;
 
             if(iForm == null)
             {
@@ -904,12 +928,9 @@ namespace FennoLix.WebsiteBackupTool.Actions
                 return;
             }
 
-            this._TimerSecond.Tick +=
-                new EventHandler(
-                this.WaitForCheckForBackupCompleted);
-
-            this._TimerSecond.Enabled =
-                true;
+            this.Browser.Navigated += new
+                WebBrowserNavigatedEventHandler(
+                this.NavigateCheckForBackupCompleted);
 
             // Navigate to backup url
             this.Browser.Navigate(

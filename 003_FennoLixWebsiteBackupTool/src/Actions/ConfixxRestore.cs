@@ -42,8 +42,14 @@ namespace FennoLix.WebsiteBackupTool.Actions
 
         private void Cancelled()
         {
-            // Reported once: the wait steps' timer stops, and a run that has ended reports nothing.
+            // Reported once: the wait steps' timer stops without their handlers, and a run that
+            // has ended reports nothing.
             _TimerSecond.Enabled = false;
+            _TimerSecond.Tick -= new EventHandler(WaitForDoLogin);
+            _TimerSecond.Tick -= new EventHandler(WaitForLoginCompleted);
+            _TimerSecond.Tick -= new EventHandler(WaitForRestoreFormOpened);
+            _TimerSecond.Tick -= new EventHandler(WaitForRestoreStarted);
+            _TimerSecond.Tick -= new EventHandler(WaitForCheckForRestoreCompleted);
             if (IsRunning)
                 OnRestoreCancelled();
         }
@@ -192,7 +198,7 @@ namespace FennoLix.WebsiteBackupTool.Actions
                 WebRequest ftpRequest = WebRequest.Create(strDestination);
                 ftpRequest.Method = "DELE";
                 ftpRequest.Credentials = new NetworkCredential(this.Profile.FtpUsername, this.Profile.FtpPassword);
-                ftpRequest.GetResponse();
+                ftpRequest.GetResponse().Close();
             }
             catch (Exception ex)
             {

@@ -159,21 +159,36 @@ namespace FennoLix.WebsiteBackupTool.Actions
             if (oFolder.ParentFolder == null)
                 return;
 
-            // Move
+            // Move; the archive directory on disk goes along with the folder.
+            string strOldDirectory = GetArchiveDirectoryOfProfileFolder(oFolder);
             oFolder.ParentFolder.Folders.Remove(oFolder);
-            // Only the in-memory tree changes; the archive directory on disk stays under the old
-            // path.
             oTargetFolder.Folders.Add(oFolder);
 
             oFolder.ParentFolder = oTargetFolder;
+            MoveArchiveDirectory(strOldDirectory, GetArchiveDirectoryOfProfileFolder(oFolder));
         }
 
         internal void MoveProfile(Profile oProfile, ProfileFolder oFolder)
         {
             // Requires ParentFolder to be set; a profile without a parent throws here.
+            string strOldDirectory = GetArchiveDirectoryOfProfile(oProfile);
             oProfile.ParentFolder.Profiles.Remove(oProfile);
             oFolder.Profiles.Add(oProfile);
             oProfile.ParentFolder = oFolder;
+            MoveArchiveDirectory(strOldDirectory, GetArchiveDirectoryOfProfile(oProfile));
+        }
+
+        /// <summary>
+        /// Moves the restore points of a moved profile or folder to its new archive directory,
+        /// unless the new one is taken already.
+        /// </summary>
+        private static void MoveArchiveDirectory(string strOldDirectory, string strNewDirectory)
+        {
+            if (!Directory.Exists(strOldDirectory) || Directory.Exists(strNewDirectory))
+                return;
+
+            Directory.CreateDirectory(Path.GetDirectoryName(strNewDirectory));
+            Directory.Move(strOldDirectory, strNewDirectory);
         }
 
         public void CopyProfileFolder(ProfileFolder oFolder, ProfileFolder oTargetFolder)
@@ -193,11 +208,15 @@ namespace FennoLix.WebsiteBackupTool.Actions
 
         /// <summary>
         /// URL encoding turns characters such as '/', ':' and spaces into percent or plus forms, so
-        /// any name becomes one path segment; UncleanDirectory reverses it.
+        /// any name becomes one path segment; UncleanDirectory reverses it. It leaves '*', which no
+        /// path may hold, and a name of dots alone, which would stand for the folder itself or its
+        /// parent, so these are encoded too.
         /// </summary>
         public static string CleanDirectory(string strDirectory)
         {
-            string strReturn = System.Web.HttpUtility.UrlEncode(strDirectory);
+            string strReturn = System.Web.HttpUtility.UrlEncode(strDirectory).Replace("*", "%2a");
+            if (strReturn.Trim('.').Length == 0)
+                strReturn = strReturn.Replace(".", "%2e");
             return strReturn;
         }
 

@@ -616,7 +616,7 @@ namespace FennoLix.WebsiteBackupTool.Controls
 
         private String DetermineFtpLogin(Profile oProfile)
         {
-            if (_Profile.IsFTPLoginValid())
+            if (oProfile.IsFTPLoginValid())
                 return LocalizationELVAZO.ProfileView_State_OK;
             else
                 return LocalizationELVAZO.ProfileView_State_Invalid;

@@ -90,8 +90,9 @@ namespace FennoLix.WebsiteBackupTool.EMail
 				using(StreamWriter oWriter = new StreamWriter(oStream, Encoding.UTF8))
 				{
 					ProgramData.ExportProfile(oProfile, oWriter, strPassword);
-					// GetBuffer can be longer than the data, so only Length bytes are decoded. The
-					// writer is not flushed here, so output still buffered in it is not read.
+					// Output still buffered in the writer reaches the stream first. GetBuffer can be
+					// longer than the data, so only Length bytes are decoded.
+					oWriter.Flush();
 					String strContent = Encoding.UTF8.GetString(oStream.GetBuffer(), 0, (Int32)oStream.Length);
 					return strContent;
 				}
@@ -105,7 +106,8 @@ namespace FennoLix.WebsiteBackupTool.EMail
 				using(StreamWriter oWriter = new StreamWriter(oStream, Encoding.UTF8))
 				{
 					ProgramData.ExportProfileFolder(oProfileFolder, oWriter, strPassword);
-					// Same buffer and length rule as the single-profile export.
+					// Same flush, buffer and length rule as the single-profile export.
+					oWriter.Flush();
 					String strContent = Encoding.UTF8.GetString(oStream.GetBuffer(), 0, (Int32)oStream.Length);
 					return strContent;
 				}

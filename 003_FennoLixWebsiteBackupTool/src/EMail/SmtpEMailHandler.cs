@@ -94,6 +94,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
                                     oStream.Position = 0;
                                     oClient.Send(oMessage);
                                 }
+                                oClient.Dispose();
                             };
                             using (MailIsSendingForm oSendForm = new MailIsSendingForm())
                             {
@@ -101,6 +102,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
                                 oSendForm.ShowSuccess = true;
                                 oSendForm.ShowDialog(oForm);
                             }
+                            oMessage.Dispose();
                         }
                     }
                 }
