@@ -13,7 +13,7 @@ namespace Tests
 	/// <summary>
 	/// Starts the servers the tests talk to, once for the whole run: the maker's server stand-in
 	/// (ports 80 and 443), real FTP servers (pyftpdlib, port 21) and a real SMTP server (aiosmtpd, port 25),
-	/// each on 127.0.0.1 with folders under a temporary directory.
+	/// each on 127.0.0.1 (the second FTP server on 127.0.0.2) with folders under a temporary directory.
 	/// </summary>
 	public static class Servers
 	{
