@@ -273,12 +273,12 @@ namespace FennoLix.FTPConnection
 					{
 						nByte++;
 
-						int nReada = dataConnection.Stream.ReadByte();
+						int nReadByte = dataConnection.Stream.ReadByte();
 
-						if (nReada == -1)
+						if (nReadByte == -1)
 							break;
 
-						oStream.WriteByte((byte)nReada);
+						oStream.WriteByte((byte)nReadByte);
 
 						if (ByteLoaded != null)
 							ByteLoaded(this, new ByteTransmittedEventArgs(nByte, -1));
@@ -296,7 +296,7 @@ namespace FennoLix.FTPConnection
 
 		private PassiveAnswer ReadPassiveAnswer()
 		{
-			Answer oAnswer = ParseResultNumber(ReadAnswerAsString());
+			Answer oAnswer = ParseAnswer(ReadAnswerAsString());
 			return new PassiveAnswer(oAnswer.Number, oAnswer.Message);
 		}
 
@@ -328,7 +328,7 @@ namespace FennoLix.FTPConnection
 
 		private Answer ReadAnswer()
 		{
-			return ParseResultNumber(ReadAnswerAsString());
+			return ParseAnswer(ReadAnswerAsString());
 		}
 
 		private static bool IsError(Answer oResult)
@@ -362,7 +362,7 @@ namespace FennoLix.FTPConnection
 				throw new FTPException(string.Format(LocalizationMM.FTPConnection_OperationFailed, oAnswer.Message));
 		}
 
-		private Answer ParseResultNumber(string strResult)
+		private Answer ParseAnswer(string strResult)
 		{
 			int nIndex = strResult.IndexOf(' ');
 			return new Answer(Convert.ToInt32(strResult.Substring(0, nIndex)), strResult.Substring(nIndex + 1));

@@ -12,10 +12,9 @@ namespace FennoLix.FTPConnection
 
 		public DataConnection(IPAddress oAddress, int nPort)
 		{
-			string dottedQuad = oAddress.ToString();
 			// Connects inside the constructor, so an unreachable endpoint makes construction
 			// throw.
-			_TcpClient = new TcpClient(dottedQuad, nPort);
+			_TcpClient = new TcpClient(oAddress.ToString(), nPort);
 			_Stream = _TcpClient.GetStream();
 		}
 

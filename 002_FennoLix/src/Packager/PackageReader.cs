@@ -44,18 +44,18 @@ namespace FennoLix.Packager
 
 		public void ReadHeader()
 		{
-			byte[] aoPackageInfo = new byte[4];
+			byte[] aoNumber = new byte[4];
 
-			ReadFully(aoPackageInfo, 4);
+			ReadFully(aoNumber, 4);
 
-			int nVersion = BitConverter.ToInt32(aoPackageInfo, 0);
+			int nVersion = BitConverter.ToInt32(aoNumber, 0);
 
 			if (nVersion != Version)
 				throw new InvalidOperationException(LocalizationMM.PackageWriter_InvalidVersion);
 
-			ReadFully(aoPackageInfo, 4);
+			ReadFully(aoNumber, 4);
 
-			_BlockCount = BitConverter.ToInt32(aoPackageInfo, 0);
+			_BlockCount = BitConverter.ToInt32(aoNumber, 0);
 
 			if (_BlockCount < 0)
 				throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
@@ -69,12 +69,12 @@ namespace FennoLix.Packager
 			if (_BlocksRead >= _BlockCount)
 				throw new InvalidOperationException();
 
-			Block oInfo = new Block();
-			byte[] aoPackageInfo = new byte[4];
+			Block oBlock = new Block();
+			byte[] aoNumber = new byte[4];
 
-			ReadFully(aoPackageInfo, 4);
+			ReadFully(aoNumber, 4);
 
-			int nCount = BitConverter.ToInt32(aoPackageInfo, 0);
+			int nCount = BitConverter.ToInt32(aoNumber, 0);
 
 			if (nCount < 0 || nCount > 1000)
 				throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
@@ -82,28 +82,28 @@ namespace FennoLix.Packager
 			byte[] aoCode = new byte[nCount];
 			ReadFully(aoCode, nCount);
 
-			oInfo.Code = Encoding.UTF8.GetString(aoCode);
+			oBlock.Code = Encoding.UTF8.GetString(aoCode);
 
-			ReadFully(aoPackageInfo, 4);
+			ReadFully(aoNumber, 4);
 
-			int nLength = BitConverter.ToInt32(aoPackageInfo, 0);
+			int nLength = BitConverter.ToInt32(aoNumber, 0);
 
 			if (nLength < 0 || (_Stream.CanSeek && nLength > _Stream.Length - _Stream.Position))
 				throw new InvalidDataException(LocalizationMM.PackageReader_InvalidFile);
 
-			oInfo.Length = nLength;
-			oInfo.Content = new byte[nLength];
-			ReadFully(oInfo.Content, oInfo.Length);
+			oBlock.Length = nLength;
+			oBlock.Content = new byte[nLength];
+			ReadFully(oBlock.Content, oBlock.Length);
 
-			oInfo.Signature = new byte[20];
-			ReadFully(oInfo.Signature, 20);
+			oBlock.Signature = new byte[20];
+			ReadFully(oBlock.Signature, 20);
 
-			if (!oInfo.IsSignatureCorrect())
+			if (!oBlock.IsSignatureCorrect())
 				throw new InvalidDataException(LocalizationMM.PackageWriter_InvalidSignature);
 
 			_BlocksRead++;
 
-			return oInfo;
+			return oBlock;
 		}
 
 		/// <summary>

@@ -96,14 +96,12 @@ namespace FennoLix.Streams
 				nRead++;
 			}
 
-			return nRead++;
+			return nRead;
 		}
 
 		public override long Seek(long offset, SeekOrigin origin)
 		{
-			SeekOrigin eSeekOrigin = origin;
-
-			switch (eSeekOrigin)
+			switch (origin)
 			{
 				case SeekOrigin.Begin:
 					Position = offset;
