@@ -122,7 +122,7 @@ namespace Tests
 				astrInstalled = oList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
 				strSize = Ui.Field<Label>(oForm, "lblTotalFileSize").Text;
 				Ui.Field<CheckBox>(oForm, "chkDownloadAll").Checked = true;
-				Ui.Field<Button>(oForm, "btnStartUpload").PerformClick();
+				Ui.Field<Button>(oForm, "btnStartUpdate").PerformClick();
 			}));
 
 			Assert.Equal(new[] { "Urzustand", "Urzustand" }, astrInstalled);

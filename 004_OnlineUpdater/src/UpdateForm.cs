@@ -21,14 +21,14 @@ namespace OnlineUpdater
         private System.ComponentModel.BackgroundWorker backgroundGetVersions;
         private System.Windows.Forms.Label lblFilename;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Button btnStartUpload;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Button btnStartUpdate;
+        private System.Windows.Forms.GroupBox grpFiles;
         private System.Windows.Forms.Label lblDescription;
         private System.Windows.Forms.ListView lstFiles;
         private System.Windows.Forms.ColumnHeader columnFilename;
         private System.Windows.Forms.ColumnHeader columnInstalled;
         private System.Windows.Forms.ColumnHeader columnAvailable;
-        private System.Windows.Forms.ColumnHeader columSize;
+        private System.Windows.Forms.ColumnHeader columnSize;
         private System.Windows.Forms.GroupBox grpVersionInfo;
         private System.Windows.Forms.WebBrowser webBrowser;
         private System.Windows.Forms.Label lblTotalFileSize;
@@ -64,25 +64,25 @@ namespace OnlineUpdater
             this.backgroundGetVersions = new System.ComponentModel.BackgroundWorker();
             this.lblFilename = new System.Windows.Forms.Label();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.btnStartUpload = new System.Windows.Forms.Button();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.btnStartUpdate = new System.Windows.Forms.Button();
+            this.grpFiles = new System.Windows.Forms.GroupBox();
             this.lblTotalFileSize = new System.Windows.Forms.Label();
             this.lstFiles = new System.Windows.Forms.ListView();
             this.columnFilename = new System.Windows.Forms.ColumnHeader();
             this.columnInstalled = new System.Windows.Forms.ColumnHeader();
             this.columnAvailable = new System.Windows.Forms.ColumnHeader();
-            this.columSize = new System.Windows.Forms.ColumnHeader();
+            this.columnSize = new System.Windows.Forms.ColumnHeader();
             this.lblDescription = new System.Windows.Forms.Label();
             this.grpVersionInfo = new System.Windows.Forms.GroupBox();
             this.webBrowser = new System.Windows.Forms.WebBrowser();
             this.chkDownloadAll = new System.Windows.Forms.CheckBox();
-            this.groupBox1.SuspendLayout();
+            this.grpFiles.SuspendLayout();
             this.grpVersionInfo.SuspendLayout();
             this.SuspendLayout();
             // 
             // backgroundGetVersions
             // 
-            this.backgroundGetVersions.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker_DoWork);
+            this.backgroundGetVersions.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundGetVersions_DoWork);
             this.backgroundGetVersions.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundGetVersions_ProgressChanged);
             // 
             // lblFilename
@@ -104,29 +104,29 @@ namespace OnlineUpdater
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // btnStartUpload
+            // btnStartUpdate
             // 
-            this.btnStartUpload.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnStartUpload.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnStartUpload.Location = new System.Drawing.Point(352, 195);
-            this.btnStartUpload.Name = "btnStartUpload";
-            this.btnStartUpload.Size = new System.Drawing.Size(155, 23);
-            this.btnStartUpload.TabIndex = 4;
-            this.btnStartUpload.Text = "Aktualisierung starten";
-            this.btnStartUpload.UseVisualStyleBackColor = true;
-            this.btnStartUpload.Click += new System.EventHandler(this.btnStartUpload_Click);
+            this.btnStartUpdate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnStartUpdate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnStartUpdate.Location = new System.Drawing.Point(352, 195);
+            this.btnStartUpdate.Name = "btnStartUpdate";
+            this.btnStartUpdate.Size = new System.Drawing.Size(155, 23);
+            this.btnStartUpdate.TabIndex = 4;
+            this.btnStartUpdate.Text = "Aktualisierung starten";
+            this.btnStartUpdate.UseVisualStyleBackColor = true;
+            this.btnStartUpdate.Click += new System.EventHandler(this.btnStartUpdate_Click);
             // 
-            // groupBox1
+            // grpFiles
             // 
-            this.groupBox1.Controls.Add(this.lblTotalFileSize);
-            this.groupBox1.Controls.Add(this.lstFiles);
-            this.groupBox1.Controls.Add(this.btnStartUpload);
-            this.groupBox1.Controls.Add(this.lblDescription);
-            this.groupBox1.Location = new System.Drawing.Point(12, 12);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(513, 225);
-            this.groupBox1.TabIndex = 5;
-            this.groupBox1.TabStop = false;
+            this.grpFiles.Controls.Add(this.lblTotalFileSize);
+            this.grpFiles.Controls.Add(this.lstFiles);
+            this.grpFiles.Controls.Add(this.btnStartUpdate);
+            this.grpFiles.Controls.Add(this.lblDescription);
+            this.grpFiles.Location = new System.Drawing.Point(12, 12);
+            this.grpFiles.Name = "grpFiles";
+            this.grpFiles.Size = new System.Drawing.Size(513, 225);
+            this.grpFiles.TabIndex = 5;
+            this.grpFiles.TabStop = false;
             // 
             // lblTotalFileSize
             // 
@@ -145,7 +145,7 @@ namespace OnlineUpdater
             this.columnFilename,
             this.columnInstalled,
             this.columnAvailable,
-            this.columSize});
+            this.columnSize});
             this.lstFiles.Location = new System.Drawing.Point(6, 52);
             this.lstFiles.Name = "lstFiles";
             this.lstFiles.Size = new System.Drawing.Size(501, 137);
@@ -166,11 +166,11 @@ namespace OnlineUpdater
             // 
             this.columnAvailable.Text = "Verfügbar";
             // 
-            // columSize
+            // columnSize
             // 
-            this.columSize.Text = "Dateigröße";
-            this.columSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.columSize.Width = 100;
+            this.columnSize.Text = "Dateigröße";
+            this.columnSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.columnSize.Width = 100;
             // 
             // lblDescription
             // 
@@ -226,7 +226,7 @@ namespace OnlineUpdater
             this.ClientSize = new System.Drawing.Size(537, 499);
             this.ControlBox = false;
             this.Controls.Add(this.grpVersionInfo);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.grpFiles);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.lblFilename);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -238,8 +238,8 @@ namespace OnlineUpdater
             this.Text = "Backixx - Aktualisierung";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UpdateForm_FormClosing);
             this.Load += new System.EventHandler(this.UpdateForm_Load);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.grpFiles.ResumeLayout(false);
+            this.grpFiles.PerformLayout();
             this.grpVersionInfo.ResumeLayout(false);
             this.grpVersionInfo.PerformLayout();
             this.ResumeLayout(false);
@@ -253,7 +253,7 @@ namespace OnlineUpdater
         /// </summary>
         /// <param name="sender">sender</param>
         /// <param name="e">DoWorkEventArgs</param>
-        private void backgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void backgroundGetVersions_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {	
             _IsRunning = true;
             _UpdateHandler.ReadVersionInformation();
@@ -272,8 +272,8 @@ namespace OnlineUpdater
             this.columnAvailable.Text = LocalizationOnline.UpdateForm_ColumnVersionAvailable;
             this.columnFilename.Text = LocalizationOnline.UpdateForm_ColumnFilename;
             this.columnInstalled.Text = LocalizationOnline.UpdateForm_ColumnVersionInstalled;
-            this.columSize.Text = LocalizationOnline.UpdateForm_ColumnSize;
-            this.btnStartUpload.Text = LocalizationOnline.UpdateForm_StartUpload;
+            this.columnSize.Text = LocalizationOnline.UpdateForm_ColumnSize;
+            this.btnStartUpdate.Text = LocalizationOnline.UpdateForm_StartUpload;
             this.grpVersionInfo.Text = LocalizationOnline.UpdateForm_GroupVersionInfo;
             this.lblTotalFileSize.Text = string.Empty;
             this.lstFiles.Enabled = false;
@@ -281,7 +281,7 @@ namespace OnlineUpdater
 
             this.webBrowser.DocumentText = LocalizationOnline.LoadingHtml;
 
-            this.btnStartUpload.Enabled = false;
+            this.btnStartUpdate.Enabled = false;
 
             _UpdateHandler.VersionInformationRead += new EventHandler(_UpdateHandler_VersionInformationRead);
             _UpdateHandler.VersionInformationFailed += new VersionInformationFailedHandler(_UpdateHandler_VersionInformationFailed);
@@ -298,12 +298,10 @@ namespace OnlineUpdater
         /// <param name="e">EventArgs</param>
         void _UpdateHandler_VersionInformationRead(object sender, EventArgs e)
         {
-            string strVersionInformationContent = LocalizationOnline.NoVersionInformation;
-
-            // CAUTION: _UpdateHandler_VersionInfromationRead is not called in main thread
+            // CAUTION: _UpdateHandler_VersionInformationRead is not called in main thread
             ThreadStart oStart = delegate { 
                 UpdateFileInformationList();
-                this.btnStartUpload.Enabled = true;
+                this.btnStartUpdate.Enabled = true;
 
                 if (_UpdateHandler.UrlToVersionInformation != string.Empty)
                 {
@@ -312,7 +310,7 @@ namespace OnlineUpdater
                 } 
                 else
                 {
-                    this.webBrowser.DocumentText = strVersionInformationContent;
+                    this.webBrowser.DocumentText = LocalizationOnline.NoVersionInformation;
                 }
 
                 this.lstFiles.Enabled = true;
@@ -351,7 +349,7 @@ namespace OnlineUpdater
         /// </summary>
         /// <param name="sender">sender (BackgroundWorker)</param>
         /// <param name="e">RunWorkerCompletedEventArgs</param>
-        private void backgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void backgroundGetVersions_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
         }
 
@@ -410,7 +408,7 @@ namespace OnlineUpdater
         /// </summary>
         /// <param name="sender">sender (button start update)</param>
         /// <param name="e">EventArgs</param>
-		private void btnStartUpload_Click(object sender, System.EventArgs e)
+		private void btnStartUpdate_Click(object sender, System.EventArgs e)
 		{
             // Update process: starting update download
             using (DownloadForm oForm = new DownloadForm())

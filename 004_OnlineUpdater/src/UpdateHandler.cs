@@ -146,17 +146,16 @@ namespace OnlineUpdater
 
                 FileInformation fileInfo = new FileInformation(strFilename, strPath, versionAvail, lLength);
 
-                fileInfo.VersionInstalled = GetInstalledVersion(strFilename);
 			    _FileInformations.Add(fileInfo);
 
                 // get version of installed file
                 fileInfo.VersionInstalled = GetInstalledVersion(strFilename);	
 			}
 
-            XmlNode node2 = xDoc.SelectSingleNode("/updateinformation");
-            if (node2.Attributes["versionurl"] != null)
+            XmlNode nodeUpdateInformation = xDoc.SelectSingleNode("/updateinformation");
+            if (nodeUpdateInformation.Attributes["versionurl"] != null)
             {
-                this._UrlToVersionInformation = node2.Attributes["versionurl"].InnerText;
+                this._UrlToVersionInformation = nodeUpdateInformation.Attributes["versionurl"].InnerText;
             }      
 		}
 
@@ -180,11 +179,11 @@ namespace OnlineUpdater
 
         /// <summary>
         /// Load file from update source to local folder
-        /// HINT: local folder is determine by 'file' attribute 'path' in 'update.xml'
+        /// HINT: local folder is determined by 'file' attribute 'filename' in 'update.xml'
         /// </summary>
-        /// <param name="strUpdateUrl">source</param>
+        /// <param name="strUrl">source</param>
         /// <param name="strFilename">local target path and filename</param>
-        private void LoadFile(string strUpdateUrl, string strFilename)
+        private void LoadFile(string strUrl, string strFilename)
         {
             EnsureInsideBaseFolder(strFilename);
 
@@ -195,7 +194,7 @@ namespace OnlineUpdater
             }
 
             //open connection to update source
-            WebRequest webRequest = WebRequest.Create(strUpdateUrl);
+            WebRequest webRequest = WebRequest.Create(strUrl);
             WebResponse webResponse = webRequest.GetResponse();
 
             string strTempFilename = strFilename + ".temp";
@@ -203,7 +202,6 @@ namespace OnlineUpdater
             // write in temporary file
             using (Stream stream = webResponse.GetResponseStream())
             {
-                long directionLength = webResponse.ContentLength;
                 using (FileStream fs = new FileStream(strTempFilename, FileMode.Create))
                 {
                     int iByte;
