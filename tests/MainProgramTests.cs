@@ -351,7 +351,7 @@ namespace Tests
 					Ui.Field<TextBox>(oForm, "txtEMailServer").Text = "127.0.0.1";
 					Ui.Field<TextBox>(oForm, "txtEMailSender").Text = strSender;
 					Ui.Field<TextBox>(oForm, "txtDefaultPassword").Text = "standard";
-					TabPage oMailPage = Ui.Field<TabPage>(oForm, "tabPage2");
+					TabPage oMailPage = Ui.Field<TabPage>(oForm, "tabEMail");
 					((TabControl)oMailPage.Parent).SelectedTab = oMailPage;
 					Ui.Field<Button>(oForm, "btnTestSending").PerformClick();
 				}

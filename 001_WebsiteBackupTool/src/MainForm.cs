@@ -464,8 +464,7 @@ namespace WebsiteBackupTool
 
         private void feedbackGebenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FennoLix.Error.ErrorReporting reporting = new FennoLix.Error.ErrorReporting(null, this._Data.LicenceData.LicenceNumber);
-            reporting.ShowErrorReportDialog();
+            new FennoLix.Error.ErrorReporting(null, this._Data.LicenceData.LicenceNumber).ShowErrorReportDialog();
         }
 
         #endregion

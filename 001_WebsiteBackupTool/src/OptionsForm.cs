@@ -24,8 +24,8 @@ namespace WebsiteBackupTool
         private Button btnCancel;
         private Button btnAccept;
         private FolderBrowserDialog folderBrowserDialog;
-        private TabControl tabControl1;
-        private TabPage tabPage1;
+        private TabControl tabOptions;
+        private TabPage tabCommon;
         private Label lblLanguageInfo;
         private ComboBox cboLanguage;
         private Label lblLanguage;
@@ -33,7 +33,7 @@ namespace WebsiteBackupTool
         private Button btnLocationSearch;
         private TextBox txtLocation;
         private Label lblStoreLocation;
-        private TabPage tabPage2;
+        private TabPage tabEMail;
         private RadioButton radioSMTP;
         private RadioButton radioClient;
         private Label lblType;
@@ -50,7 +50,7 @@ namespace WebsiteBackupTool
         private Label lblPassword;
         private TextBox txtDefaultPassword;
         private Label lblShownName;
-        private TextBox txtEMailShownMail;
+        private TextBox txtEMailShownName;
         private Button btnTestSending;
         private BackgroundWorker backgroundWorkerEMailSend;
         private TextBox txtEMailBlindCopy;
@@ -115,8 +115,8 @@ namespace WebsiteBackupTool
             this.btnCancel = new Button();
             this.btnAccept = new Button();
             this.folderBrowserDialog = new FolderBrowserDialog();
-            this.tabControl1 = new TabControl();
-            this.tabPage1 = new TabPage();
+            this.tabOptions = new TabControl();
+            this.tabCommon = new TabPage();
             this.lblPassword = new Label();
             this.txtDefaultPassword = new TextBox();
             this.lblDescriptionEncryption = new Label();
@@ -127,12 +127,12 @@ namespace WebsiteBackupTool
             this.btnLocationSearch = new Button();
             this.txtLocation = new TextBox();
             this.lblStoreLocation = new Label();
-            this.tabPage2 = new TabPage();
+            this.tabEMail = new TabPage();
             this.lblEMailBlindCopy = new Label();
             this.txtEMailBlindCopy = new TextBox();
             this.btnTestSending = new Button();
             this.lblShownName = new Label();
-            this.txtEMailShownMail = new TextBox();
+            this.txtEMailShownName = new TextBox();
             this.lblEMailSender = new Label();
             this.txtEMailSender = new TextBox();
             this.lblEMailPassword = new Label();
@@ -146,9 +146,9 @@ namespace WebsiteBackupTool
             this.radioClient = new RadioButton();
             this.lblType = new Label();
             this.backgroundWorkerEMailSend = new BackgroundWorker();
-            this.tabControl1.SuspendLayout();
-            this.tabPage1.SuspendLayout();
-            this.tabPage2.SuspendLayout();
+            this.tabOptions.SuspendLayout();
+            this.tabCommon.SuspendLayout();
+            this.tabEMail.SuspendLayout();
             this.SuspendLayout();
             // 
             // btnCancel
@@ -173,36 +173,36 @@ namespace WebsiteBackupTool
             this.btnAccept.UseVisualStyleBackColor = true;
             this.btnAccept.Click += new EventHandler(this.btnAccept_Click);
             // 
-            // tabControl1
+            // tabOptions
             // 
-            this.tabControl1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.tabControl1.Controls.Add(this.tabPage1);
-            this.tabControl1.Controls.Add(this.tabPage2);
-            this.tabControl1.Location = new Point(12, 12);
-            this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new Size(467, 304);
-            this.tabControl1.TabIndex = 0;
+            this.tabOptions.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.tabOptions.Controls.Add(this.tabCommon);
+            this.tabOptions.Controls.Add(this.tabEMail);
+            this.tabOptions.Location = new Point(12, 12);
+            this.tabOptions.Name = "tabOptions";
+            this.tabOptions.SelectedIndex = 0;
+            this.tabOptions.Size = new Size(467, 304);
+            this.tabOptions.TabIndex = 0;
             // 
-            // tabPage1
+            // tabCommon
             // 
-            this.tabPage1.Controls.Add(this.lblPassword);
-            this.tabPage1.Controls.Add(this.txtDefaultPassword);
-            this.tabPage1.Controls.Add(this.lblDescriptionEncryption);
-            this.tabPage1.Controls.Add(this.lblLanguageInfo);
-            this.tabPage1.Controls.Add(this.cboLanguage);
-            this.tabPage1.Controls.Add(this.lblLanguage);
-            this.tabPage1.Controls.Add(this.lblLocationInfotext);
-            this.tabPage1.Controls.Add(this.btnLocationSearch);
-            this.tabPage1.Controls.Add(this.txtLocation);
-            this.tabPage1.Controls.Add(this.lblStoreLocation);
-            this.tabPage1.Location = new Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new Padding(3);
-            this.tabPage1.Size = new Size(459, 278);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "tabPage1";
-            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabCommon.Controls.Add(this.lblPassword);
+            this.tabCommon.Controls.Add(this.txtDefaultPassword);
+            this.tabCommon.Controls.Add(this.lblDescriptionEncryption);
+            this.tabCommon.Controls.Add(this.lblLanguageInfo);
+            this.tabCommon.Controls.Add(this.cboLanguage);
+            this.tabCommon.Controls.Add(this.lblLanguage);
+            this.tabCommon.Controls.Add(this.lblLocationInfotext);
+            this.tabCommon.Controls.Add(this.btnLocationSearch);
+            this.tabCommon.Controls.Add(this.txtLocation);
+            this.tabCommon.Controls.Add(this.lblStoreLocation);
+            this.tabCommon.Location = new Point(4, 22);
+            this.tabCommon.Name = "tabCommon";
+            this.tabCommon.Padding = new Padding(3);
+            this.tabCommon.Size = new Size(459, 278);
+            this.tabCommon.TabIndex = 0;
+            this.tabCommon.Text = "tabCommon";
+            this.tabCommon.UseVisualStyleBackColor = true;
             // 
             // lblPassword
             // 
@@ -275,7 +275,7 @@ namespace WebsiteBackupTool
             this.btnLocationSearch.TabIndex = 9;
             this.btnLocationSearch.Text = "&Durchsuchen...";
             this.btnLocationSearch.UseVisualStyleBackColor = true;
-            this.btnLocationSearch.Click += new EventHandler(this.btnLocationSearch_Click_1);
+            this.btnLocationSearch.Click += new EventHandler(this.btnLocationSearch_Click);
             // 
             // txtLocation
             // 
@@ -294,32 +294,32 @@ namespace WebsiteBackupTool
             this.lblStoreLocation.TabIndex = 7;
             this.lblStoreLocation.Text = "Speicherort:";
             // 
-            // tabPage2
+            // tabEMail
             // 
-            this.tabPage2.Controls.Add(this.lblEMailBlindCopy);
-            this.tabPage2.Controls.Add(this.txtEMailBlindCopy);
-            this.tabPage2.Controls.Add(this.btnTestSending);
-            this.tabPage2.Controls.Add(this.lblShownName);
-            this.tabPage2.Controls.Add(this.txtEMailShownMail);
-            this.tabPage2.Controls.Add(this.lblEMailSender);
-            this.tabPage2.Controls.Add(this.txtEMailSender);
-            this.tabPage2.Controls.Add(this.lblEMailPassword);
-            this.tabPage2.Controls.Add(this.lblEMailUsername);
-            this.tabPage2.Controls.Add(this.lblEMailServer);
-            this.tabPage2.Controls.Add(this.txtEMailPassword);
-            this.tabPage2.Controls.Add(this.txtEMailUsername);
-            this.tabPage2.Controls.Add(this.txtEMailServer);
-            this.tabPage2.Controls.Add(this.lblEMailCredentials);
-            this.tabPage2.Controls.Add(this.radioSMTP);
-            this.tabPage2.Controls.Add(this.radioClient);
-            this.tabPage2.Controls.Add(this.lblType);
-            this.tabPage2.Location = new Point(4, 22);
-            this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Padding = new Padding(3);
-            this.tabPage2.Size = new Size(459, 278);
-            this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = "tabPage2";
-            this.tabPage2.UseVisualStyleBackColor = true;
+            this.tabEMail.Controls.Add(this.lblEMailBlindCopy);
+            this.tabEMail.Controls.Add(this.txtEMailBlindCopy);
+            this.tabEMail.Controls.Add(this.btnTestSending);
+            this.tabEMail.Controls.Add(this.lblShownName);
+            this.tabEMail.Controls.Add(this.txtEMailShownName);
+            this.tabEMail.Controls.Add(this.lblEMailSender);
+            this.tabEMail.Controls.Add(this.txtEMailSender);
+            this.tabEMail.Controls.Add(this.lblEMailPassword);
+            this.tabEMail.Controls.Add(this.lblEMailUsername);
+            this.tabEMail.Controls.Add(this.lblEMailServer);
+            this.tabEMail.Controls.Add(this.txtEMailPassword);
+            this.tabEMail.Controls.Add(this.txtEMailUsername);
+            this.tabEMail.Controls.Add(this.txtEMailServer);
+            this.tabEMail.Controls.Add(this.lblEMailCredentials);
+            this.tabEMail.Controls.Add(this.radioSMTP);
+            this.tabEMail.Controls.Add(this.radioClient);
+            this.tabEMail.Controls.Add(this.lblType);
+            this.tabEMail.Location = new Point(4, 22);
+            this.tabEMail.Name = "tabEMail";
+            this.tabEMail.Padding = new Padding(3);
+            this.tabEMail.Size = new Size(459, 278);
+            this.tabEMail.TabIndex = 1;
+            this.tabEMail.Text = "tabEMail";
+            this.tabEMail.UseVisualStyleBackColor = true;
             // 
             // lblEMailBlindCopy
             // 
@@ -358,13 +358,13 @@ namespace WebsiteBackupTool
             this.lblShownName.TabIndex = 17;
             this.lblShownName.Text = "Anze";
             // 
-            // txtEMailShownMail
+            // txtEMailShownName
             // 
-            this.txtEMailShownMail.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.txtEMailShownMail.Location = new Point(228, 86);
-            this.txtEMailShownMail.Name = "txtEMailShownMail";
-            this.txtEMailShownMail.Size = new Size(225, 20);
-            this.txtEMailShownMail.TabIndex = 4;
+            this.txtEMailShownName.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.txtEMailShownName.Location = new Point(228, 86);
+            this.txtEMailShownName.Name = "txtEMailShownName";
+            this.txtEMailShownName.Size = new Size(225, 20);
+            this.txtEMailShownName.TabIndex = 4;
             // 
             // lblEMailSender
             // 
@@ -489,7 +489,7 @@ namespace WebsiteBackupTool
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(491, 357);
             this.ControlBox = false;
-            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.tabOptions);
             this.Controls.Add(this.btnAccept);
             this.Controls.Add(this.btnCancel);
             this.Name = "OptionsForm";
@@ -497,11 +497,11 @@ namespace WebsiteBackupTool
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Optionen";
             this.Load += new EventHandler(this.OptionsForm_Load);
-            this.tabControl1.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
-            this.tabPage1.PerformLayout();
-            this.tabPage2.ResumeLayout(false);
-            this.tabPage2.PerformLayout();
+            this.tabOptions.ResumeLayout(false);
+            this.tabCommon.ResumeLayout(false);
+            this.tabCommon.PerformLayout();
+            this.tabEMail.ResumeLayout(false);
+            this.tabEMail.PerformLayout();
             this.ResumeLayout(false);
         }
 
@@ -518,8 +518,8 @@ namespace WebsiteBackupTool
             this.txtLocation.Text = this._Data.ArchiveDirectory;
 
             this.Text = Localization.OptionForm_Title;
-            this.tabPage1.Text = Localization.OptionForm_Common;
-            this.tabPage2.Text = Localization.OptionForm_EMail;
+            this.tabCommon.Text = Localization.OptionForm_Common;
+            this.tabEMail.Text = Localization.OptionForm_EMail;
 
             this.lblLocationInfotext.Text = Localization.OptionForm_StoreLocation_Description;
             this.lblStoreLocation.Text = Localization.OptionForm_StoreLocation;
@@ -565,7 +565,7 @@ namespace WebsiteBackupTool
             this.txtEMailUsername.Text = this._Data.SmtpUsername;
             this.txtEMailPassword.Text = this._Data.SmtpPassword;
             this.txtEMailSender.Text = this._Data.SmtpSender;
-            this.txtEMailShownMail.Text = this._Data.SmtpShownName;
+            this.txtEMailShownName.Text = this._Data.SmtpShownName;
             this.txtDefaultPassword.Text = this._Data.DefaultPassword;
             this.txtEMailBlindCopy.Text = this._Data.SmtpBlindCopy;
 
@@ -577,7 +577,7 @@ namespace WebsiteBackupTool
             // Setting Checked may already have raised CheckedChanged, but this call fixes the
             // enabled state even when no change event fires, because the designer already checks
             // the client option.
-            EnableEMailCredientials(this._Data.EMailType == EMailType.Smtp);
+            EnableEMailCredentials(this._Data.EMailType == EMailType.Smtp);
         }
 
         private void btnAccept_Click(object sender, EventArgs e)
@@ -611,7 +611,7 @@ namespace WebsiteBackupTool
             this._Data.SmtpUsername = this.txtEMailUsername.Text;
             this._Data.SmtpPassword = this.txtEMailPassword.Text;
             this._Data.SmtpSender = this.txtEMailSender.Text;
-            this._Data.SmtpShownName = this.txtEMailShownMail.Text;
+            this._Data.SmtpShownName = this.txtEMailShownName.Text;
             this._Data.SmtpBlindCopy = this.txtEMailBlindCopy.Text;
             this._Data.DefaultPassword = this.txtDefaultPassword.Text;
 
@@ -625,12 +625,12 @@ namespace WebsiteBackupTool
         /// </summary>
         private void radioClient_CheckedChanged(object sender, EventArgs e)
         {
-            EnableEMailCredientials(this.radioSMTP.Checked);
+            EnableEMailCredentials(this.radioSMTP.Checked);
         }
 
         private void radioSMTP_CheckedChanged(object sender, EventArgs e)
         {
-            EnableEMailCredientials(this.radioSMTP.Checked);
+            EnableEMailCredentials(this.radioSMTP.Checked);
         }
 
         #endregion Allgemeine Ereignismethoden
@@ -641,18 +641,18 @@ namespace WebsiteBackupTool
         /// Enables or disables everything that only matters for SMTP sending, including the test
         /// button.
         /// </summary>
-        private void EnableEMailCredientials(bool bEnable)
+        private void EnableEMailCredentials(bool bEnable)
         {
             this.txtEMailServer.Enabled = bEnable;
             this.txtEMailUsername.Enabled = bEnable;
             this.txtEMailPassword.Enabled = bEnable;
             this.txtEMailSender.Enabled = bEnable;
-            this.txtEMailShownMail.Enabled = bEnable;
+            this.txtEMailShownName.Enabled = bEnable;
             this.btnTestSending.Enabled = bEnable;
             this.txtEMailBlindCopy.Enabled = bEnable;
         }
 
-        private void btnLocationSearch_Click_1(object sender, EventArgs e)
+        private void btnLocationSearch_Click(object sender, EventArgs e)
         {
             if (this.folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
@@ -663,23 +663,23 @@ namespace WebsiteBackupTool
         private void btnTestSending_Click(object sender, EventArgs e)
         {
             // Neue Nachricht erstellen
-            string strToMail;
+            string strFromMail;
 
             try
             {
-                if (this.txtEMailShownMail.Text == string.Empty || this.txtEMailShownMail.Text == null)
+                if (this.txtEMailShownName.Text == string.Empty || this.txtEMailShownName.Text == null)
                 {
-                    strToMail = new MailAddress(this.txtEMailSender.Text).ToString();
+                    strFromMail = new MailAddress(this.txtEMailSender.Text).ToString();
                 }
                 else
                 {
-                    strToMail = new MailAddress(this.txtEMailSender.Text, this.txtEMailShownMail.Text).ToString();
+                    strFromMail = new MailAddress(this.txtEMailSender.Text, this.txtEMailShownName.Text).ToString();
                 }
 
                 // The test mail goes from the sender address to itself, so a success only shows that
                 // the server accepted it, not that the address list or the blind copy field works,
                 // since the blind copy is never added here.
-                this._MailMessage = new MailMessage(strToMail, this.txtEMailSender.Text, Localization.OptionForm_EMail_TestSubject, Localization.OptionForm_EMail_TestMessage);
+                this._MailMessage = new MailMessage(strFromMail, this.txtEMailSender.Text, Localization.OptionForm_EMail_TestSubject, Localization.OptionForm_EMail_TestMessage);
             }
             catch (Exception exc)
             {
