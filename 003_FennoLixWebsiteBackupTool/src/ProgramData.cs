@@ -96,9 +96,9 @@ namespace FennoLix.WebsiteBackupTool
                 oRet.LoadFromXmlNode(oNode);
                 return oRet;
             }
-            var oRet1 = new ProgramData();
-            oRet1.Initialize();
-            return oRet1;
+            var oNewData = new ProgramData();
+            oNewData.Initialize();
+            return oNewData;
         }
 
         /// <summary>
@@ -243,10 +243,10 @@ namespace FennoLix.WebsiteBackupTool
         /// <summary>
         /// Exports the options into a xml node.
         /// </summary>
-        /// <param name="xmlRootFolder">Node, where the program options are stored.</param>
-        private void StoreOptions(XmlNode xmlRootFolder)
+        /// <param name="xmlNode">Node, where the program options are stored.</param>
+        private void StoreOptions(XmlNode xmlNode)
         {
-            XmlDocument oDocument = xmlRootFolder.OwnerDocument;
+            XmlDocument oDocument = xmlNode.OwnerDocument;
             XmlNode oNode = oDocument.CreateElement("options");
             XmlAttribute oAttr;
             oAttr = oDocument.CreateAttribute("archivedirectory");
@@ -259,29 +259,29 @@ namespace FennoLix.WebsiteBackupTool
             oAttr.InnerText = _DefaultPassword;
             oNode.Attributes.Append(oAttr);
             XmlNode oSmtpNode = oDocument.CreateElement("email");
-            XmlAttribute oSmtpTypeAttr = oDocument.CreateAttribute("smtptype");
-            oSmtpTypeAttr.InnerText = EMailType.ToString();
-            oSmtpNode.Attributes.Append(oSmtpTypeAttr);
-            oSmtpTypeAttr = oDocument.CreateAttribute("smtpserver");
-            oSmtpTypeAttr.InnerText = SmtpServer.ToString();
-            oSmtpNode.Attributes.Append(oSmtpTypeAttr);
-            oSmtpTypeAttr = oDocument.CreateAttribute("smtpusername");
-            oSmtpTypeAttr.InnerText = SmtpUsername.ToString();
-            oSmtpNode.Attributes.Append(oSmtpTypeAttr);
-            oSmtpTypeAttr = oDocument.CreateAttribute("smtppassword");
-            oSmtpTypeAttr.InnerText = SmtpPassword.ToString();
-            oSmtpNode.Attributes.Append(oSmtpTypeAttr);
-            oSmtpTypeAttr = oDocument.CreateAttribute("smtpsender");
-            oSmtpTypeAttr.InnerText = SmtpSender.ToString();
-            oSmtpNode.Attributes.Append(oSmtpTypeAttr);
-            oSmtpTypeAttr = oDocument.CreateAttribute("smtpshownname");
-            oSmtpTypeAttr.InnerText = SmtpShownName.ToString();
-            oSmtpNode.Attributes.Append(oSmtpTypeAttr);
-            oSmtpTypeAttr = oDocument.CreateAttribute("smtpblindcopy");
-            oSmtpTypeAttr.InnerText = SmtpBlindCopy.ToString();
-            oSmtpNode.Attributes.Append(oSmtpTypeAttr);
-            xmlRootFolder.AppendChild(oSmtpNode);
-            xmlRootFolder.AppendChild(oNode);
+            XmlAttribute oSmtpAttr = oDocument.CreateAttribute("smtptype");
+            oSmtpAttr.InnerText = EMailType.ToString();
+            oSmtpNode.Attributes.Append(oSmtpAttr);
+            oSmtpAttr = oDocument.CreateAttribute("smtpserver");
+            oSmtpAttr.InnerText = SmtpServer.ToString();
+            oSmtpNode.Attributes.Append(oSmtpAttr);
+            oSmtpAttr = oDocument.CreateAttribute("smtpusername");
+            oSmtpAttr.InnerText = SmtpUsername.ToString();
+            oSmtpNode.Attributes.Append(oSmtpAttr);
+            oSmtpAttr = oDocument.CreateAttribute("smtppassword");
+            oSmtpAttr.InnerText = SmtpPassword.ToString();
+            oSmtpNode.Attributes.Append(oSmtpAttr);
+            oSmtpAttr = oDocument.CreateAttribute("smtpsender");
+            oSmtpAttr.InnerText = SmtpSender.ToString();
+            oSmtpNode.Attributes.Append(oSmtpAttr);
+            oSmtpAttr = oDocument.CreateAttribute("smtpshownname");
+            oSmtpAttr.InnerText = SmtpShownName.ToString();
+            oSmtpNode.Attributes.Append(oSmtpAttr);
+            oSmtpAttr = oDocument.CreateAttribute("smtpblindcopy");
+            oSmtpAttr.InnerText = SmtpBlindCopy.ToString();
+            oSmtpNode.Attributes.Append(oSmtpAttr);
+            xmlNode.AppendChild(oSmtpNode);
+            xmlNode.AppendChild(oNode);
         }
 
         /// <summary>
@@ -331,24 +331,24 @@ namespace FennoLix.WebsiteBackupTool
         /// <param name="xmlNode">Node containing the exported program data.</param>
         private void LoadOptions(XmlNode xmlNode)
         {
-            XmlAttribute oAttr1 = xmlNode.Attributes["archivedirectory"];
-            if (oAttr1 != null)
+            XmlAttribute oArchiveDirectoryAttr = xmlNode.Attributes["archivedirectory"];
+            if (oArchiveDirectoryAttr != null)
             {
-                this._ArchiveDirectory = oAttr1.InnerText;
+                this._ArchiveDirectory = oArchiveDirectoryAttr.InnerText;
             }
-            XmlAttribute oAttr2 = xmlNode.Attributes["language"];
-            if (oAttr2 != null)
+            XmlAttribute oLanguageAttr = xmlNode.Attributes["language"];
+            if (oLanguageAttr != null)
             {
-                this._Language = oAttr2.InnerText;
+                this._Language = oLanguageAttr.InnerText;
             }
             else
             {
                 this._Language = System.Globalization.CultureInfo.CurrentUICulture.Name;
             }
-            XmlAttribute oAttr3 = xmlNode.Attributes["defaultpassword"];
-            if (oAttr3 != null)
+            XmlAttribute oDefaultPasswordAttr = xmlNode.Attributes["defaultpassword"];
+            if (oDefaultPasswordAttr != null)
             {
-                this._DefaultPassword = oAttr3.InnerText;
+                this._DefaultPassword = oDefaultPasswordAttr.InnerText;
             }
             else
             {
@@ -560,7 +560,7 @@ namespace FennoLix.WebsiteBackupTool
         /// <param name="nNumber">The number.</param>
         public static string ConvertNumberToReadableFormat(Int64 nNumber)
         {
-            String[] strNumberName = { " Bytes", " KB", " MB", " GB", " TB", " PB", " EB", " ZB", " YB" };
+            String[] astrUnitNames = { " Bytes", " KB", " MB", " GB", " TB", " PB", " EB", " ZB", " YB" };
             int nCounter = 0;
 
             //Divide until the number is <= 1024.
@@ -569,7 +569,7 @@ namespace FennoLix.WebsiteBackupTool
                 nNumber = nNumber / 1024;
                 nCounter += 1;
             }
-            return string.Format("{0}{1}", nNumber, strNumberName[nCounter]);
+            return string.Format("{0}{1}", nNumber, astrUnitNames[nCounter]);
         }
 
         /// <summary>
@@ -749,11 +749,11 @@ namespace FennoLix.WebsiteBackupTool
                 }
                 else if (oNode.Name == "profilefolder")
                 {
-                    var oProfilefolder = new ProfileFolder();
-                    oProfilefolder.LoadFromXmlNode(oNode);
-                    oProfilefolder.ParentFolder = oParentFolder;
-                    oParentFolder.Folders.Add(oProfilefolder);
-                    return oProfilefolder;
+                    var oProfileFolder = new ProfileFolder();
+                    oProfileFolder.LoadFromXmlNode(oNode);
+                    oProfileFolder.ParentFolder = oParentFolder;
+                    oParentFolder.Folders.Add(oProfileFolder);
+                    return oProfileFolder;
                 }
                 else if (oNode.Name == "EncryptedProfile")
                 {

@@ -128,13 +128,13 @@ namespace FennoLix.WebsiteBackupTool.Actions
             return strReturn;
         }
 
-        public string GetArchiveDirectoryOfProfileFolder(ProfileFolder oProfile)
+        public string GetArchiveDirectoryOfProfileFolder(ProfileFolder oFolder)
         {
             // Starts empty so the innermost Path.Combine leaves the folder name itself as the last
             // segment.
             string strReturn = String.Empty;
 
-            ProfileFolder oParentFolder = oProfile;
+            ProfileFolder oParentFolder = oFolder;
             while (oParentFolder != null)
             {
                 strReturn = Path.Combine(CleanDirectory(oParentFolder.Name), strReturn);
@@ -148,9 +148,7 @@ namespace FennoLix.WebsiteBackupTool.Actions
         public string GetArchiveDirectoryOfRestorePoint(Profile oProfile, RestorePoint oRestorePoint)
         {
             string strProfileDirectory = GetArchiveDirectoryOfProfile(oProfile);
-            string strReturn = Path.Combine(strProfileDirectory, oRestorePoint.Directory);
-
-            return strReturn;
+            return Path.Combine(strProfileDirectory, oRestorePoint.Directory);
         }
 
         public void MoveProfileFolder(ProfileFolder oFolder, ProfileFolder oTargetFolder)
@@ -222,8 +220,7 @@ namespace FennoLix.WebsiteBackupTool.Actions
 
         public static string UncleanDirectory(string strDirectory)
         {
-            string strReturn = System.Web.HttpUtility.UrlDecode(strDirectory);
-            return strReturn;
+            return System.Web.HttpUtility.UrlDecode(strDirectory);
         }
 
         public string StoreInTemporaryFile(Profile oProfile)

@@ -24,18 +24,14 @@ namespace FennoLix.WebsiteBackupTool.EMail
 		public static String GetMailContent(Profile oProfile)
 		{
 			// A single profile gets the same "- " prefix as folder lists, but no line break.
-			String strMailContent = String.Format(LocalizationELVAZO.EMailHandler_DefaultContent, "- " + oProfile.Name);
-
-			return strMailContent;
+			return String.Format(LocalizationELVAZO.EMailHandler_DefaultContent, "- " + oProfile.Name);
 		}
 
 		public static String GetMailContent(ProfileFolder oProfileFolder)
 		{
 			StringBuilder oBuilder = new StringBuilder();
 			BuildupProfilenames(oBuilder, oProfileFolder);
-			String strMailContent = String.Format(LocalizationELVAZO.EMailHandler_DefaultContent, oBuilder.ToString());
-
-			return strMailContent;
+			return String.Format(LocalizationELVAZO.EMailHandler_DefaultContent, oBuilder.ToString());
 		}
 
 		private static void BuildupProfilenames(StringBuilder oBuilder, ProfileFolder oProfileFolder)
@@ -93,8 +89,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
 					// Output still buffered in the writer reaches the stream first. GetBuffer can be
 					// longer than the data, so only Length bytes are decoded.
 					oWriter.Flush();
-					String strContent = Encoding.UTF8.GetString(oStream.GetBuffer(), 0, (Int32)oStream.Length);
-					return strContent;
+					return Encoding.UTF8.GetString(oStream.GetBuffer(), 0, (Int32)oStream.Length);
 				}
 			}
 		}
@@ -108,8 +103,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
 					ProgramData.ExportProfileFolder(oProfileFolder, oWriter, strPassword);
 					// Same flush, buffer and length rule as the single-profile export.
 					oWriter.Flush();
-					String strContent = Encoding.UTF8.GetString(oStream.GetBuffer(), 0, (Int32)oStream.Length);
-					return strContent;
+					return Encoding.UTF8.GetString(oStream.GetBuffer(), 0, (Int32)oStream.Length);
 				}
 			}
 		}

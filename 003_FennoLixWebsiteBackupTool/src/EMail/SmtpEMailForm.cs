@@ -220,7 +220,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
 		}
 		public string Recipient = string.Empty;
 		public string Subject = string.Empty;
-		public string MailMessage = string.Empty;
+		public string MailContent = string.Empty;
 		public string Keyword = string.Empty;
 		public string Title;
 
@@ -246,7 +246,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
 			// Title is inserted into the localized subject format. A null Title formats as an
 			// empty string.
 			txtSubject.Text = string.Format(LocalizationELVAZO.EMailHandler_DefaultSubject, Title);
-			txtContent.Text = MailMessage;
+			txtContent.Text = MailContent;
 			// ProgramData must be assigned before the form loads, or reading DefaultPassword
 			// throws.
 			txtKeyword.Text = _Data.DefaultPassword;
@@ -258,7 +258,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
 			// dialog stays open.
 			Subject = txtSubject.Text;
 			Recipient = txtRecipient.Text;
-			MailMessage = txtContent.Text;
+			MailContent = txtContent.Text;
 			Keyword = txtKeyword.Text;
 			// The only check is for an '@' anywhere in the text. An empty recipient fails it.
 			if (Recipient.IndexOf('@') == -1) {

@@ -41,14 +41,14 @@ namespace FennoLix.WebsiteBackupTool.EMail
         {
             try
             {
-                using (SmtpEMailForm oForm2 = new SmtpEMailForm())
+                using (SmtpEMailForm oMailForm = new SmtpEMailForm())
                 {
-                    oForm2.ProgramData = this.ProgramData;
-                    oForm2.Title = strTitle;
-                    oForm2.MailMessage = strMailContent;
-                    if (oForm2.ShowDialog() == DialogResult.OK)
+                    oMailForm.ProgramData = this.ProgramData;
+                    oMailForm.Title = strTitle;
+                    oMailForm.MailContent = strMailContent;
+                    if (oMailForm.ShowDialog() == DialogResult.OK)
                     {
-                        String strKeyWord = oForm2.Keyword;
+                        String strKeyWord = oMailForm.Keyword;
                         String strAttachmentContent = string.Empty;
                         // Only Profile and ProfileFolder produce content. Any other IHasName is
                         // sent with an empty attachment.
@@ -60,11 +60,11 @@ namespace FennoLix.WebsiteBackupTool.EMail
                         {
                             strAttachmentContent = GetAttachmentContent((ProfileFolder)oSendingObject, strKeyWord);
                         }
-                        byte[] arrContent = Encoding.UTF8.GetBytes(strAttachmentContent);
+                        byte[] aoContent = Encoding.UTF8.GetBytes(strAttachmentContent);
                         // The attachment reads from this stream, so it must stay open until the
                         // send delegate has run. The modal send dialog inside this using block
                         // keeps it open for that long.
-                        using (MemoryStream oStream = new MemoryStream(arrContent))
+                        using (MemoryStream oStream = new MemoryStream(aoContent))
                         {
                             MailAddress oSmtpSender;
                             // Without a shown name, only the bare sender address is used.
@@ -73,7 +73,7 @@ namespace FennoLix.WebsiteBackupTool.EMail
                             else
                                 oSmtpSender = new MailAddress(ProgramData.SmtpSender, ProgramData.SmtpShownName);
 
-                            MailMessage oMessage = new MailMessage(oSmtpSender.ToString(), oForm2.Recipient, oForm2.Subject, oForm2.MailMessage);
+                            MailMessage oMessage = new MailMessage(oSmtpSender.ToString(), oMailForm.Recipient, oMailForm.Subject, oMailForm.MailContent);
                             oMessage.Attachments.Add(new Attachment(oStream, strTitle + ".ixx"));
 
                             ThreadStart oStart = delegate
