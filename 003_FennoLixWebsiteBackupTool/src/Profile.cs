@@ -419,21 +419,21 @@ namespace FennoLix.WebsiteBackupTool
 		{
 			try
 			{
-				string ftp_request = string.Format("{0}/backup/", FtpUrlWithoutTrailingSlash);
+				string strRequestUrl = string.Format("{0}/backup/", FtpUrlWithoutTrailingSlash);
 				
 				// Request erstellen
-				FtpWebRequest fwr = (FtpWebRequest) WebRequest.Create(ftp_request);
-				fwr.UsePassive = true;
-				fwr.Credentials = new NetworkCredential(FtpUsername, FtpPassword);
-				fwr.KeepAlive = false;
-				fwr.Method = WebRequestMethods.Ftp.ListDirectory;
-				fwr.Timeout = 5000;
+				FtpWebRequest oRequest = (FtpWebRequest) WebRequest.Create(strRequestUrl);
+				oRequest.UsePassive = true;
+				oRequest.Credentials = new NetworkCredential(FtpUsername, FtpPassword);
+				oRequest.KeepAlive = false;
+				oRequest.Method = WebRequestMethods.Ftp.ListDirectory;
+				oRequest.Timeout = 5000;
 				
 				// Request ausführen
-				WebResponse wr = fwr.GetResponse();
+				WebResponse oResponse = oRequest.GetResponse();
 				
 				// Response entgegennehmen
-				using (wr.GetResponseStream())
+				using (oResponse.GetResponseStream())
 				{
 				}						
 				

@@ -456,15 +456,15 @@ namespace FennoLix.WebsiteBackupTool.Controls {
 			Profile oProfile = oNode.Tag as Profile;
 			ProfileFolder oFolder = oNode.Tag as ProfileFolder;
 
-			string tempFilepath = string.Empty;
+			string strTempFilepath = string.Empty;
 			if(oProfile != null) {
-				tempFilepath = oProfileHandler.StoreInTemporaryFile(oProfile);
+				strTempFilepath = oProfileHandler.StoreInTemporaryFile(oProfile);
 			}
 
 			if (oFolder != null) {
-				tempFilepath = oProfileHandler.StoreInTemporaryFile(oFolder);
+				strTempFilepath = oProfileHandler.StoreInTemporaryFile(oFolder);
 			}
-			return tempFilepath;
+			return strTempFilepath;
 		}
 
 		private void treeView_DragEnter(object sender, DragEventArgs e) {
