@@ -39,7 +39,7 @@ namespace FennoLix.WebsiteBackupTool
             this.lblStartBackup = new System.Windows.Forms.Label();
             this.lblInfoTextDownload = new System.Windows.Forms.Label();
             this.lblInfoTextWait = new System.Windows.Forms.Label();
-            this.lblInfoTextInitiiate = new System.Windows.Forms.Label();
+            this.lblInfoTextInitiate = new System.Windows.Forms.Label();
             this.lblStepLogin = new System.Windows.Forms.Label();
             this.lblInfoTextLogin = new System.Windows.Forms.Label();
             this.progressBar = new System.Windows.Forms.ProgressBar();
@@ -101,7 +101,7 @@ namespace FennoLix.WebsiteBackupTool
             this.splitProgress.Panel1.Controls.Add(this.lblStartBackup);
             this.splitProgress.Panel1.Controls.Add(this.lblInfoTextDownload);
             this.splitProgress.Panel1.Controls.Add(this.lblInfoTextWait);
-            this.splitProgress.Panel1.Controls.Add(this.lblInfoTextInitiiate);
+            this.splitProgress.Panel1.Controls.Add(this.lblInfoTextInitiate);
             this.splitProgress.Panel1.Controls.Add(this.lblStepLogin);
             this.splitProgress.Panel1.Controls.Add(this.lblInfoTextLogin);
             // 
@@ -161,14 +161,14 @@ namespace FennoLix.WebsiteBackupTool
             this.lblInfoTextWait.TabIndex = 3;
             this.lblInfoTextWait.Text = "Warten auf Abschluss der Sicherung";
             // 
-            // lblInfoTextInitiiate
+            // lblInfoTextInitiate
             // 
-            this.lblInfoTextInitiiate.AutoSize = true;
-            this.lblInfoTextInitiiate.Location = new System.Drawing.Point(3, 16);
-            this.lblInfoTextInitiiate.Name = "lblInfoTextInitiiate";
-            this.lblInfoTextInitiiate.Size = new System.Drawing.Size(117, 13);
-            this.lblInfoTextInitiiate.TabIndex = 2;
-            this.lblInfoTextInitiiate.Text = "Initiierung des Backups";
+            this.lblInfoTextInitiate.AutoSize = true;
+            this.lblInfoTextInitiate.Location = new System.Drawing.Point(3, 16);
+            this.lblInfoTextInitiate.Name = "lblInfoTextInitiate";
+            this.lblInfoTextInitiate.Size = new System.Drawing.Size(117, 13);
+            this.lblInfoTextInitiate.TabIndex = 2;
+            this.lblInfoTextInitiate.Text = "Initiierung des Backups";
             // 
             // lblStepLogin
             // 
@@ -257,7 +257,7 @@ namespace FennoLix.WebsiteBackupTool
         private System.Windows.Forms.Label lblStartBackup;
         private System.Windows.Forms.Label lblInfoTextDownload;
         private System.Windows.Forms.Label lblInfoTextWait;
-        private System.Windows.Forms.Label lblInfoTextInitiiate;
+        private System.Windows.Forms.Label lblInfoTextInitiate;
         private System.Windows.Forms.Label lblStepLogin;
         private System.Windows.Forms.Label lblInfoTextLogin;
         private System.Windows.Forms.WebBrowser webBrowser;

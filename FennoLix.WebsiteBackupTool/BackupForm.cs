@@ -36,7 +36,7 @@ namespace FennoLix.WebsiteBackupTool
             lblHeader.Text = LocalizationELVAZO.BackupForm_Headline;
             btnCancel.Text = LocalizationELVAZO.BackupForm_Cancel;
             lblInfoTextDownload.Text = LocalizationELVAZO.BackupForm_StepDownload;
-            lblInfoTextInitiiate.Text = LocalizationELVAZO.BackupForm_StepBackup;
+            lblInfoTextInitiate.Text = LocalizationELVAZO.BackupForm_StepBackup;
             lblInfoTextLogin.Text = LocalizationELVAZO.BackupForm_StepLogin;
             lblInfoTextWait.Text = LocalizationELVAZO.BackupForm_StepWait;
             lblStepLogin.Text = LocalizationELVAZO.BackupForm_Started;

@@ -22,7 +22,7 @@ namespace FennoLix.WebsiteBackupTool
 		private Label lblStepStartBackup;
 		private Label lblInfoTextDownload;
 		private Label lblInfoTextWait;
-		private Label lblInfoTextInitiiate;
+		private Label lblInfoTextInitiate;
 		private Label lblStepLogin;
 		private Label lblInfoTextLogin;
 		private GroupBox grpErrors;
@@ -61,7 +61,7 @@ namespace FennoLix.WebsiteBackupTool
 			this.lblStepStartBackup = new System.Windows.Forms.Label();
 			this.lblInfoTextDownload = new System.Windows.Forms.Label();
 			this.lblInfoTextWait = new System.Windows.Forms.Label();
-			this.lblInfoTextInitiiate = new System.Windows.Forms.Label();
+			this.lblInfoTextInitiate = new System.Windows.Forms.Label();
 			this.lblStepLogin = new System.Windows.Forms.Label();
 			this.lblInfoTextLogin = new System.Windows.Forms.Label();
 			this.lblTitle = new System.Windows.Forms.Label();
@@ -200,7 +200,7 @@ namespace FennoLix.WebsiteBackupTool
 			this.grpProgress.Controls.Add(this.lblStepStartBackup);
 			this.grpProgress.Controls.Add(this.lblInfoTextDownload);
 			this.grpProgress.Controls.Add(this.lblInfoTextWait);
-			this.grpProgress.Controls.Add(this.lblInfoTextInitiiate);
+			this.grpProgress.Controls.Add(this.lblInfoTextInitiate);
 			this.grpProgress.Controls.Add(this.lblStepLogin);
 			this.grpProgress.Controls.Add(this.lblInfoTextLogin);
 			this.grpProgress.Controls.Add(this.lblTitle);
@@ -270,14 +270,14 @@ namespace FennoLix.WebsiteBackupTool
 			this.lblInfoTextWait.TabIndex = 11;
 			this.lblInfoTextWait.Text = "Warten auf Abschluss der Sicherung";
 			// 
-			// lblInfoTextInitiiate
+			// lblInfoTextInitiate
 			// 
-			this.lblInfoTextInitiiate.AutoSize = true;
-			this.lblInfoTextInitiiate.Location = new System.Drawing.Point(6, 56);
-			this.lblInfoTextInitiiate.Name = "lblInfoTextInitiiate";
-			this.lblInfoTextInitiiate.Size = new System.Drawing.Size(117, 13);
-			this.lblInfoTextInitiiate.TabIndex = 10;
-			this.lblInfoTextInitiiate.Text = "Initiierung des Backups";
+			this.lblInfoTextInitiate.AutoSize = true;
+			this.lblInfoTextInitiate.Location = new System.Drawing.Point(6, 56);
+			this.lblInfoTextInitiate.Name = "lblInfoTextInitiate";
+			this.lblInfoTextInitiate.Size = new System.Drawing.Size(117, 13);
+			this.lblInfoTextInitiate.TabIndex = 10;
+			this.lblInfoTextInitiate.Text = "Initiierung des Backups";
 			// 
 			// lblStepLogin
 			// 

@@ -76,7 +76,7 @@ namespace FennoLix.WebsiteBackupTool
 			this.grpProgress.Text = LocalizationELVAZO.FolderBackupForm_Progress;
 			this.grpErrors.Text = LocalizationELVAZO.ProfileFolderView_Error;
 			lblInfoTextDownload.Text = LocalizationELVAZO.BackupForm_StepDownload;
-			lblInfoTextInitiiate.Text = LocalizationELVAZO.BackupForm_StepBackup;
+			lblInfoTextInitiate.Text = LocalizationELVAZO.BackupForm_StepBackup;
 			lblInfoTextLogin.Text = LocalizationELVAZO.BackupForm_StepLogin;
 			lblInfoTextWait.Text = LocalizationELVAZO.BackupForm_StepWait;
 			columnProfile.Text = LocalizationELVAZO.ProfileFolderView_ColumnProfile;
@@ -88,9 +88,9 @@ namespace FennoLix.WebsiteBackupTool
 			// line up with _CurrentProfile.
 			AddProfiles(this.ProfileFolder);
 
-			foreach (Profile p in _ProfilesToBeBackuped)
+			foreach (Profile oProfile in _ProfilesToBeBackuped)
 			{
-				ListViewItem item = new ListViewItem(p.Name, 0);
+				ListViewItem item = new ListViewItem(oProfile.Name, 0);
 				lstProfiles.Items.Add(item);
 			}
 			_CurrentProfile = 0;
@@ -106,8 +106,8 @@ namespace FennoLix.WebsiteBackupTool
 				lblStepDownloadBackup.Text = "-";
 				lblStepStartBackup.Text = "-";
 
-				Profile p = _ProfilesToBeBackuped[_CurrentProfile];
-				lblTitle.Text = p.Name;
+				Profile oProfile = _ProfilesToBeBackuped[_CurrentProfile];
+				lblTitle.Text = oProfile.Name;
 				// A fresh Backup is created per profile and the previous one is no longer
 				// referenced by the form.
 				_Backup = Backup.CreateBackupForProfile(webBrowser, _ProfilesToBeBackuped[_CurrentProfile], _ProgramData);
@@ -136,11 +136,11 @@ namespace FennoLix.WebsiteBackupTool
 		{
 			// Download progress is raised off the UI thread, so the label update is marshalled
 			// through Invoke.
-			ThreadStart Method = delegate
+			ThreadStart oMethod = delegate
 			{
 				lblStepDownloadBackup.Text = String.Format(LocalizationELVAZO.BackupForm_DownloadProgress, ProgramData.ConvertNumberToKB(oArgs.DownloadedBytes), ProgramData.ConvertNumberToKB(oArgs.TotalBytes), oArgs.Filename);
 			};
-			this.Invoke(Method);
+			this.Invoke(oMethod);
 		}
 
 		private void _Backup_ProgressChanged(Backup oSource, BackupProgressChangeEventArgs oArgs)
@@ -179,16 +179,16 @@ namespace FennoLix.WebsiteBackupTool
 			// Skipped once the form is hidden, since Invoke needs a live window handle.
 			if (this.Visible)
 			{
-				ThreadStart Method = delegate
+				ThreadStart oMethod = delegate
 				{
-					ListViewItem Item = new ListViewItem(new String[] { _ProfilesToBeBackuped[_CurrentProfile].Name, oArgs.Reason });
-					lstErrors.Items.Add(Item);
+					ListViewItem oItem = new ListViewItem(new String[] { _ProfilesToBeBackuped[_CurrentProfile].Name, oArgs.Reason });
+					lstErrors.Items.Add(oItem);
 					// Image index 2 is the error icon in imageList; index 1 marks success.
 					lstProfiles.Items[_CurrentProfile].ImageIndex = 2;
 					// A failed profile does not stop the run; the next profile is started.
 					StartNextProfile();
 				};
-				this.Invoke(Method);
+				this.Invoke(oMethod);
 			}
 		}
 
@@ -196,11 +196,11 @@ namespace FennoLix.WebsiteBackupTool
 		{
 			if (this.Visible)
 			{
-				ThreadStart Method = delegate
+				ThreadStart oMethod = delegate
 				{
 					Close();
 				};
-				this.Invoke(Method);
+				this.Invoke(oMethod);
 			}
 		}
 
@@ -220,16 +220,16 @@ namespace FennoLix.WebsiteBackupTool
 		/// <summary>
 		/// Recurses depth-first: a folder's own profiles come before those of its subfolders.
 		/// </summary>
-		private void AddProfiles(ProfileFolder ProfileFolder)
+		private void AddProfiles(ProfileFolder oFolder)
 		{
-			foreach(Profile p in ProfileFolder.Profiles)
+			foreach(Profile oProfile in oFolder.Profiles)
 			{
-				_ProfilesToBeBackuped.Add(p);
+				_ProfilesToBeBackuped.Add(oProfile);
 			}
 
-			foreach(ProfileFolder pf in ProfileFolder.Folders)
+			foreach(ProfileFolder oSubFolder in oFolder.Folders)
 			{
-				AddProfiles(pf);
+				AddProfiles(oSubFolder);
 			}
 		}
 

@@ -154,12 +154,12 @@ namespace FennoLix.WebsiteBackupTool
                 if (node.Name != "profile")
                     continue;
 
-                Profile p = new Profile();
+                Profile profile = new Profile();
                 // ParentFolder is set before the child loads, so the child can see its parent
                 // while loading.
-                p.ParentFolder = this;
-                p.LoadFromXmlNode(node);
-                this.Profiles.Add(p);
+                profile.ParentFolder = this;
+                profile.LoadFromXmlNode(node);
+                this.Profiles.Add(profile);
             }
 
             //Load folders
