@@ -90,8 +90,8 @@ namespace FennoLix.WebsiteBackupTool
 
 			foreach (Profile oProfile in _ProfilesToBeBackuped)
 			{
-				ListViewItem item = new ListViewItem(oProfile.Name, 0);
-				lstProfiles.Items.Add(item);
+				ListViewItem oItem = new ListViewItem(oProfile.Name, 0);
+				lstProfiles.Items.Add(oItem);
 			}
 			_CurrentProfile = 0;
 			StartBackupForProfile();
